@@ -1,0 +1,61 @@
+using UnityEngine;
+using System.Collections;
+
+public class teachmap : MonoBehaviour {
+
+    public GameObject duihuankuangbg;
+    public TextMesh txt;
+    public GameObject teach2;
+    public GameObject zhe;
+    int nowstatus;
+    public GameObject continuetxt;
+	void Start ()
+    {
+        txt.text = Localization.Get("mapteach0txt");
+        duihuankuangbg.SetActive(false);
+        nowstatus = 0;
+        StartCoroutine("domove");
+        LeanTween.scale(continuetxt.gameObject, new Vector3(1.12f, 1.12f, 1.1f), 0.2f).setLoopType(LeanTweenType.pingPong);
+        cm = GameObject.Find("tk2dCamera").GetComponent<Camera>();
+	}
+    IEnumerator domove()
+    {
+        yield return new WaitForSeconds(0.01f);
+        zhe.SetActive(true);
+        yield return new WaitForSeconds(0.2f);
+        duihuankuangbg.SetActive(true);
+        NGUITools.PlaySound(AudioSourceScript.Audiolib.teachin);
+        duihuankuangbg.transform.localPosition = new Vector3(duihuankuangbg.transform.localPosition.x, duihuankuangbg.transform.localPosition.y - 10f, duihuankuangbg.transform.localPosition.z);
+        LeanTween.moveLocalY(duihuankuangbg, duihuankuangbg.transform.localPosition.y + 10f, 0.3f).setEase(LeanTweenType.easeOutCirc);
+        nowstatus = 1;
+        yield return new WaitForSeconds(0.3f);
+        txt.gameObject.SetActive(true);
+        yield return new WaitForSeconds(0.6f);
+    }
+    Camera cm;
+    RaycastHit hitinfo;
+    void Update()
+    {
+        if (nowstatus == 1)
+        {
+            if (Input.GetMouseButtonDown(0))
+            {
+                Vector3 ss = new Vector3(Input.mousePosition.x, Input.mousePosition.y, -100);
+
+                if (Physics.Raycast(cm.ScreenToWorldPoint(ss), Vector3.forward, out hitinfo))
+                {
+                    if (hitinfo.collider.name == "okbtn")
+                    {
+                        nowstatus = 2;
+                        NGUITools.PlaySound(Global.ADO_Click);
+                        NGUITools.PlaySound(Global.ADO_MagicPenIn);
+                        LeanTween.moveLocalX(duihuankuangbg, duihuankuangbg.transform.localPosition.x + 55, 0.6f).setEase(LeanTweenType.easeInExpo);
+                        Instantiate(Resources.Load("other/teachmap1"));
+                        Destroy(this.gameObject, 1f);
+                    }
+                }
+
+            }
+        }
+    }
+}
