@@ -1,0 +1,11 @@
+public enum ItemsEnum
+{
+	ItemsGodsFinger,
+	ItemsArrowVolley,
+	ItemsBugle,
+	ItemsSpartansouls,
+	ItemsBoulder,
+	bsc,
+	Life,
+	LifeMax
+}

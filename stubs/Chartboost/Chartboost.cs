@@ -1,0 +1,18 @@
+// Stand-in for the Chartboost ads SDK: asks for ads and shows none.
+namespace ChartboostSDK
+{
+	public class CBLocation
+	{
+		public static readonly CBLocation Default = new CBLocation();
+	}
+	public static class Chartboost
+	{
+		public static void cacheMoreApps(CBLocation location) { }
+		public static void showMoreApps(CBLocation location) { }
+		public static void cacheInterstitial(CBLocation location) { }
+		public static void showInterstitial(CBLocation location) { }
+	}
+}
+
+// Global.cs names this namespace in a using line only.
+namespace Assets.Scripts.Chartboost { public class CBSettings { } }

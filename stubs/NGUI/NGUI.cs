@@ -1,0 +1,120 @@
+// Stand-in for NGUI (the project's modified copy): widgets hold what is set on them; tweens run in the player loop;
+// NGUITools.PlaySound records the clip; Localization returns the text for a key from a loaded table, else the key.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public class UIRect : MonoBehaviour
+{
+	public float alpha = 1f;
+}
+
+public class UIWidget : UIRect
+{
+	public int width = 100;
+	public int height = 100;
+	public int depth;
+	public Color color = Color.white;
+}
+
+public class UILabel : UIWidget
+{
+	public string text = "";
+}
+
+public class UISprite : UIWidget
+{
+	public string spriteName = "";
+	public float fillAmount = 1f;
+}
+
+[RequireComponent(typeof(Camera))]
+public class UICamera : MonoBehaviour
+{
+}
+
+/// <summary>NGUI's tween base: moves a value from 'from' to 'to' over 'duration' in the player loop.</summary>
+public abstract class UITweener : MonoBehaviour
+{
+	public float duration = 1f;
+	float passed;
+	protected abstract void OnUpdate(float t);
+	void Update()
+	{
+		passed += Time.deltaTime;
+		float t = duration <= 0f ? 1f : Mathf.Clamp01(passed / duration);
+		OnUpdate(t);
+		if (t >= 1f) enabled = false;
+	}
+	protected static T Begin<T>(GameObject go, float duration) where T : UITweener
+	{
+		T tw = go.GetComponent<T>() ?? go.AddComponent<T>();
+		tw.duration = duration;
+		tw.passed = 0f;
+		tw.enabled = true;
+		return tw;
+	}
+}
+
+public class TweenAlpha : UITweener
+{
+	public float from = 1f, to = 1f;
+	protected override void OnUpdate(float t)
+	{
+		UIRect r = GetComponent<UIRect>();
+		if (r != null) r.alpha = from + (to - from) * t;
+	}
+	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
+	{
+		UIRect r = go.GetComponent<UIRect>();
+		TweenAlpha tw = Begin<TweenAlpha>(go, duration);
+		tw.from = r != null ? r.alpha : 1f;
+		tw.to = alpha;
+		return tw;
+	}
+}
+
+public static class NGUITools
+{
+	public static AudioSource PlaySound(AudioClip clip) { return PlaySound(clip, 1f); }
+	public static AudioSource PlaySound(AudioClip clip, float volume)
+	{
+		if (clip != null) PlayerLoop.Played.Add(clip);
+		return null;
+	}
+}
+
+public static class Localization
+{
+	static Dictionary<string, string[]> table;
+	static string[] languages = new string[0];
+	public static string language = "English";
+
+	// the table NGUI loads: Resources/Localization.csv, "KEY,English,Chinese,..." with a header row
+	static void Load()
+	{
+		table = new Dictionary<string, string[]>();
+		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Localization.csv");
+		if (!File.Exists(file)) return;
+		string[] lines = File.ReadAllLines(file);
+		if (lines.Length == 0) return;
+		languages = lines[0].Split(',').Skip(1).ToArray();
+		foreach (string l in lines.Skip(1))
+		{
+			string[] cells = l.Split(',');
+			if (cells.Length > 1) table[cells[0]] = cells.Skip(1).ToArray();
+		}
+	}
+
+	public static string Get(string key)
+	{
+		if (table == null) Load();
+		string[] row;
+		int i = Array.IndexOf(languages, language);
+		if (i >= 0 && table.TryGetValue(key, out row) && i < row.Length) return row[i];
+		return key;
+	}
+}

@@ -1,0 +1,19 @@
+// Stand-in for 2D Toolkit (tk2d*): sprites and cameras that hold their values; no rendering.
+using UnityEngine;
+
+public class tk2dBaseSprite : MonoBehaviour
+{
+	public Color color = Color.white;
+	public Vector3 scale = Vector3.one;
+	public string spriteName = "";
+	public void SetSprite(string name) { spriteName = name; }
+}
+
+public class tk2dSprite : tk2dBaseSprite { }
+
+public class tk2dCamera : MonoBehaviour
+{
+	public int nativeResolutionWidth = 960;
+	public int nativeResolutionHeight = 640;
+	public Vector2 forceResolution;
+}

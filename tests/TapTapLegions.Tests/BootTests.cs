@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using SteamWebApi;
+using UnityEngine;
+using Xunit;
+
+public class BootTests
+{
+	[Fact]
+	public void FirstStartMakesAnEncryptedSave()
+	{
+		Host.Fresh();
+		using (Host.Boot())
+		{
+			Assert.NotEqual("", PlayerPrefs.GetString("UUID"));
+			Assert.Equal(1, ES2.Load<int>(Host.Save("LevelNow")));
+			Assert.Equal(1, ES2.Load<int>(Host.Save("LevelUnlock")));
+			Assert.Equal(new List<string> { "Peasants", "Swordsmen", "Pikemen", "Card_Invalid" }, ES2.LoadList<string>(Host.Save("ChoosenArmy")));
+			Assert.Equal("8", Global.GetItems10(ItemsEnum.Life));
+			Assert.Equal("0", Global.GetItems10(ItemsEnum.bsc));
+			Assert.Equal("-1,0,0,0,0,0", ES2.LoadDictionary<string, string>(Host.Save("CharactersSlot"))["Archers"]);
+			Assert.ThrowsAny<System.Exception>(() => ES2.Load<int>("Global.png?tag=LevelNow&encrypt=true&password=wrong"));
+			Assert.Equal(12, Global.destroyColors.Count);
+			Assert.Contains("ModLoader: no mods", PlayerLoop.Log);
+			Assert.Empty(PlayerLoop.Errors);
+		}
+	}
+
+	[Fact]
+	public void NextStartReadsTheSaveAndResetsATamperedCount()
+	{
+		Host.Fresh();
+		using (Host.Boot())
+		{
+			string uuid = Global.UUID;
+			ES2.Save(7, Host.Save("LevelNow"));
+			Dictionary<string, string> items = ES2.LoadDictionary<string, string>(Host.Save("ItemsC"));
+			items["Life"] = (int.Parse(items["Life"]) - int.Parse(items["LifeN"]) / 2).ToString();
+			ES2.Save(items, Host.Save("ItemsC"));
+			Global.LevelNow = 0;
+
+			Host.Restart();
+			Host.Boot().Dispose();
+			Assert.Equal(uuid, Global.UUID);
+			Assert.Equal(7, Global.LevelNow);
+			Assert.Equal("0", Global.GetItems10(ItemsEnum.Life));
+			Assert.Equal("8", Global.GetItems10(ItemsEnum.LifeMax));
+		}
+	}
+
+	[Fact]
+	public void LocalPricesComeFromSteamUserInfo()
+	{
+		Host.Fresh();
+		using (SteamMicroTxnStandIn steam = new SteamMicroTxnStandIn { Country = "DE", Currency = "EUR" })
+		{
+			Host.Boot(steam);
+			Assert.Equal("DE", Global.country);
+			Assert.Equal("EUR 0.83", shop.shopItemPriceLong["gold20000"]);
+			Assert.Equal("EUR 1.60", shop.shopItemPriceLong["gold50000"]);
+			Assert.Equal("EUR 7.00", shop.shopItemPriceLong["gold250000"]);
+			Assert.Equal("EUR 27.00", shop.shopItemPriceLong["gold1200000"]);
+		}
+	}
+}
