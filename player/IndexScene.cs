@@ -12,6 +12,7 @@ public static class IndexScene
 		GameObject audiosc = PlayerLoop.NewPrefab("AudioSource", typeof(AudioSource), typeof(AudioSourceScript));
 		Placeholders.Fill(audiosc);
 		GameObject indexz = PlayerLoop.NewPrefab("indexz", typeof(Camera), typeof(tk2dCamera), typeof(indexScript));
+		PlayerLoop.NewPrefab("yun", typeof(piaoyun)).transform.SetParent(indexz.transform);
 		Placeholders.Fill(indexz);
 		GameObject steamManager = PlayerLoop.NewPrefab("SteamManager");
 

@@ -9,7 +9,15 @@ using UnityEngine;
 
 public class UIRect : MonoBehaviour
 {
+	[System.Serializable]
+	public class AnchorPoint
+	{
+		public Transform target;
+		public float relative, absolute;
+		public void Set(float relative, float absolute) { this.relative = relative; this.absolute = absolute; }
+	}
 	public float alpha = 1f;
+	public AnchorPoint leftAnchor = new AnchorPoint(), rightAnchor = new AnchorPoint(), bottomAnchor = new AnchorPoint(), topAnchor = new AnchorPoint();
 }
 
 public class UIWidget : UIRect
@@ -118,3 +126,5 @@ public static class Localization
 		return key;
 	}
 }
+
+public class UIFont : MonoBehaviour { }

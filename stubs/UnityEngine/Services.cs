@@ -91,6 +91,9 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { PlayerLoop.LoadScene(name); }
 		public static void OpenURL(string url) { openedURLs.Add(url); }
 		public static void Quit() { Debug.Log("Application.Quit"); }
+		public static bool isWebPlayer { get { return false; } }
+		public static string webSecurityHostUrl { get { return ""; } }
+		public static void ExternalEval(string script) { openedURLs.Add(script); }
 	}
 
 	public static class PlayerPrefs
@@ -343,6 +346,16 @@ namespace UnityEngine
 namespace UnityEngine
 {
 	public enum CursorMode { Auto, ForceSoftware }
+
+	public class GUIText : Behaviour { public string text = ""; }
+
+	public static class GUILayout
+	{
+		public static void Label(string text) { }
+		public static bool Button(string text) { return false; }
+		public static void BeginHorizontal() { }
+		public static void EndHorizontal() { }
+	}
 
 	public static class Social
 	{

@@ -32,5 +32,28 @@ public static class Host
 		return steam;
 	}
 
+	// the loading scene holds its script, a spinner, the debug counter and the font fix
+	public static void LoadingScene()
+	{
+		PlayerLoop.SceneBuilders["loading"] = () =>
+		{
+			new GameObject("GUI Text", typeof(GUIText));
+			Build("loading", typeof(bulidLoading), typeof(zpow), typeof(ffps), typeof(SZUIDynamicFontProblemFix));
+		};
+	}
+
+	// a scene object as the scene holds it: its fields set (blank placeholders), then woken
+	public static GameObject Build(string name, params System.Type[] types)
+	{
+		GameObject go = PlayerLoop.NewInactive(name, types);
+		Placeholders.Fill(go);
+		go.SetActive(true);
+		return go;
+	}
+
+	public static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
+	public static string Slot(Chacter c) { return ES2.LoadDictionary<string, string>(Save("CharactersSlot"))[c.ToString()]; }
+
 	public static string Save(string tag) { return "Global.png?tag=" + tag + IndexGreatUUID.jiamistr; }
 }

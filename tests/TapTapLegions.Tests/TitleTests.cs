@@ -43,9 +43,7 @@ public class TitleTests
 		Host.Fresh();
 		using (Host.Boot())
 		{
-			GameObject go = PlayerLoop.NewInactive("index", typeof(index));
-			Placeholders.Fill(go);
-			go.SetActive(true);
+			GameObject go = Host.Build("index", typeof(index));
 			PlayerLoop.Run(0.1f);
 			Global.LevelNow = 1;
 			go.GetComponent<index>().play();

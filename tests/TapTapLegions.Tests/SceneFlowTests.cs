@@ -1,0 +1,89 @@
+using UnityEngine;
+using Xunit;
+
+public class SceneFlowTests
+{
+	[Fact]
+	public void CurtainGoesThroughTheLoadingSceneToTheNextScene()
+	{
+		Host.Fresh();
+		Host.LoadingScene();
+		using (Host.Boot())
+		{
+			Global.LevelNow = 3;
+			Host.Find<indexScript>().play();
+			PlayerLoop.Run(3f);
+			Assert.Equal("maps", Application.loadedLevelName);
+			Assert.NotNull(GameObject.Find("loadingCamera"));
+			PlayerLoop.Run(2f);
+			Assert.Null(GameObject.Find("loadingCamera"));
+			Assert.Empty(PlayerLoop.Errors);
+		}
+	}
+
+	[Fact]
+	public void NguiCurtainHandsItsNextSceneToTheLoadingScene()
+	{
+		Host.Fresh();
+		Host.LoadingScene();
+		using (Host.Boot())
+		{
+			loading.nextSense = "upgrade";
+			Object.Instantiate(Resources.Load("loading"));
+			PlayerLoop.Run(1.5f);
+			Assert.Equal("upgrade", Application.loadedLevelName);
+			Assert.Empty(PlayerLoop.Errors);
+		}
+	}
+
+	[Fact]
+	public void UnlockedUnitThenCardPopUpBeforeTheMap()
+	{
+		Host.Fresh();
+		Host.LoadingScene();
+		using (Host.Boot())
+		{
+			Global.LevelNow = 2;
+			Global.LevelUnlock = 2;
+			Host.Find<indexScript>().play();
+			PlayerLoop.Run(4f);
+			UnlockArmyTit army = Host.Find<UnlockArmyTit>();
+			Assert.Equal(Chacter.Archers, army.thischacter);
+			Assert.Equal("0,0,0,0,0,0", Host.Slot(Chacter.Archers));
+			Assert.Equal("loading", Application.loadedLevelName);
+			army.close();
+			PlayerLoop.Run(0.5f);
+			UnlockCardTit card = Host.Find<UnlockCardTit>();
+			Assert.Equal(Chacter.Card_Invalid, card.thischacter);
+			Assert.Equal("0,0,0,0,0,0", Host.Slot(Chacter.Card_Invalid));
+			card.close();
+			PlayerLoop.Run(0.5f);
+			Assert.Equal("maps", Application.loadedLevelName);
+			Assert.Empty(PlayerLoop.Errors);
+		}
+	}
+
+	[Fact]
+	public void UnlockedItemComesWithFiveOfIt()
+	{
+		Host.Fresh();
+		Host.LoadingScene();
+		using (Host.Boot())
+		{
+			Global.LevelNow = 4;
+			Global.LevelUnlock = 4;
+			foreach (Chacter c in new[] { Chacter.Archers, Chacter.SergeantSwordsmen })
+				Global.CharactersSlot[c.ToString()] = "0,0,0,0,0,0";
+			Host.Find<indexScript>().play();
+			PlayerLoop.Run(4f);
+			UnlockItemsTit items = Host.Find<UnlockItemsTit>();
+			Assert.Equal(ItemsEnum.ItemsGodsFinger, items.thisItem);
+			Assert.Equal(0, Global.getItemsNowLv(ItemsEnum.ItemsGodsFinger));
+			Assert.Equal("5", Global.GetItems10(ItemsEnum.ItemsGodsFinger));
+			items.close();
+			PlayerLoop.Run(0.5f);
+			Assert.Equal("maps", Application.loadedLevelName);
+			Assert.Empty(PlayerLoop.Errors);
+		}
+	}
+}
