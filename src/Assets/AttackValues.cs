@@ -56,7 +56,6 @@ public class AttackValues : MonoBehaviour
     public static void init()
     {
         isinit = true;
-        Peasants.Add(new Vector2(999999, 999999));
         Peasants.Add(new Vector2(5, 160));
         Peasants.Add(new Vector2(8, 340));
         Peasants.Add(new Vector2(11, 655));

@@ -15,6 +15,7 @@ public class UIRect : MonoBehaviour
 		public Transform target;
 		public float relative, absolute;
 		public void Set(float relative, float absolute) { this.relative = relative; this.absolute = absolute; }
+		public void Set(Transform target, float relative, float absolute) { this.target = target; Set(relative, absolute); }
 	}
 	public float alpha = 1f;
 	public AnchorPoint leftAnchor = new AnchorPoint(), rightAnchor = new AnchorPoint(), bottomAnchor = new AnchorPoint(), topAnchor = new AnchorPoint();
@@ -26,11 +27,17 @@ public class UIWidget : UIRect
 	public int height = 100;
 	public int depth;
 	public Color color = Color.white;
+	public void UpdateAnchors() { }
 }
 
 public class UILabel : UIWidget
 {
+	public enum Crispness { Never, OnDesktop, Always }
 	public string text = "";
+	public Crispness keepCrispWhenShrunk = Crispness.OnDesktop;
+	public int spacingX, spacingY;
+	public Color effectColor = Color.black;
+	public Color gradientTop = Color.white, gradientBottom = Color.white;
 }
 
 public class UISprite : UIWidget
@@ -85,6 +92,19 @@ public class TweenAlpha : UITweener
 	}
 }
 
+public class TweenWidth : UITweener
+{
+	public int from, to;
+	protected override void OnUpdate(float t) { GetComponent<UIWidget>().width = Mathf.RoundToInt(from + (to - from) * t); }
+	public static TweenWidth Begin(UIWidget widget, float duration, int width)
+	{
+		TweenWidth tw = Begin<TweenWidth>(widget.gameObject, duration);
+		tw.from = widget.width;
+		tw.to = width;
+		return tw;
+	}
+}
+
 public static class NGUITools
 {
 	public static AudioSource PlaySound(AudioClip clip) { return PlaySound(clip, 1f); }
@@ -128,3 +148,33 @@ public static class Localization
 }
 
 public class UIFont : MonoBehaviour { }
+
+public class UIButton : MonoBehaviour
+{
+	public bool isEnabled = true;
+	// the project's modified NGUI: whether the button tints itself when pressed or disabled
+	public bool CanchangeColor = true;
+	public Color disabledColor = Color.gray;
+}
+
+public class UIToggle : MonoBehaviour
+{
+	public bool value;
+}
+
+public class UITable : MonoBehaviour
+{
+	public void Reposition() { }
+}
+
+public class UIScrollView : MonoBehaviour
+{
+	public void ResetPosition() { }
+	public void MoveRelative(Vector3 relative) { transform.localPosition += relative; }
+}
+
+public class UIRoot : MonoBehaviour
+{
+	public int manualWidth = 1280, manualHeight = 720;
+	public bool fitWidth, fitHeight;
+}

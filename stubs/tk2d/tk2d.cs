@@ -17,3 +17,15 @@ public class tk2dCamera : MonoBehaviour
 	public int nativeResolutionHeight = 640;
 	public Vector2 forceResolution;
 }
+
+public class tk2dTextMesh : MonoBehaviour
+{
+	public string text = "";
+	public Vector3 scale = Vector3.one;
+	public Color color = Color.white;
+	public void Commit() { }
+}
+
+public class tk2dButton : MonoBehaviour
+{
+}

@@ -21,7 +21,7 @@ public class BootTests
 			Assert.ThrowsAny<System.Exception>(() => ES2.Load<int>("Global.png?tag=LevelNow&encrypt=true&password=wrong"));
 			Assert.Equal(12, Global.destroyColors.Count);
 			Assert.Contains("ModLoader: no mods", PlayerLoop.Log);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using SteamWebApi;
 using UnityEngine;
 using Xunit;
@@ -15,9 +18,32 @@ public static class Host
 		Restart();
 	}
 
+	static Dictionary<FieldInfo, object> initial;
+
+	// the game's static fields as a new process has them: each run starts from them, as the game does
+	static void ResetStatics()
+	{
+		if (initial == null)
+		{
+			initial = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(Global).Assembly.GetTypes())
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly && !t.IsGenericTypeDefinition) initial[f] = Copy(f.GetValue(null));
+		}
+		foreach (KeyValuePair<FieldInfo, object> kv in initial) kv.Key.SetValue(null, Copy(kv.Value));
+	}
+
+	static object Copy(object v)
+	{
+		if (v is Array) return ((Array)v).Clone();
+		if (v is ICollection && v.GetType().IsGenericType) return Activator.CreateInstance(v.GetType(), v);
+		return v;
+	}
+
 	// a new run of the game on the same save folder
 	public static void Restart()
 	{
+		ResetStatics();
 		PlayerLoop.Reset();
 		PlayerLoop.Quiet = true;
 		Application.systemLanguage = SystemLanguage.English;
@@ -49,6 +75,12 @@ public static class Host
 		Placeholders.Fill(go);
 		go.SetActive(true);
 		return go;
+	}
+
+	// the scripts' exceptions, which the engine logs and goes on, as a test failure message
+	public static void NoErrors()
+	{
+		Assert.True(PlayerLoop.Errors.Count == 0, string.Join("\n", PlayerLoop.Errors));
 	}
 
 	public static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }

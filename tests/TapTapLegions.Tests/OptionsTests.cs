@@ -30,7 +30,7 @@ public class OptionsTests
 			GameObject older = Host.Build("index", typeof(index));
 			older.GetComponent<index>().SoundBtn();
 			Assert.True(ES2.Load<bool>(Host.Save("SoundEff")));
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -59,7 +59,7 @@ public class OptionsTests
 			ok.close();
 			PlayerLoop.Run(0.5f);
 			Assert.Null(Host.Find<ResetOKTit>());
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 }

@@ -17,7 +17,7 @@ public class SceneFlowTests
 			Assert.NotNull(GameObject.Find("loadingCamera"));
 			PlayerLoop.Run(2f);
 			Assert.Null(GameObject.Find("loadingCamera"));
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -32,7 +32,7 @@ public class SceneFlowTests
 			Object.Instantiate(Resources.Load("loading"));
 			PlayerLoop.Run(1.5f);
 			Assert.Equal("upgrade", Application.loadedLevelName);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -59,7 +59,7 @@ public class SceneFlowTests
 			card.close();
 			PlayerLoop.Run(0.5f);
 			Assert.Equal("maps", Application.loadedLevelName);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -83,7 +83,7 @@ public class SceneFlowTests
 			items.close();
 			PlayerLoop.Run(0.5f);
 			Assert.Equal("maps", Application.loadedLevelName);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 }

@@ -41,7 +41,7 @@ public class ShopTests
 			PlayerLoop.Run(5f);
 			Assert.Null(Host.Find<shop>());
 			Assert.Null(Global.BuyitemObj);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -82,7 +82,7 @@ public class ShopTests
 			StoreStandIn.FailPurchase("gold50000", PurchaseFailureReason.UserCancelled);
 			Assert.Equal("Purchase failed", Host.Find<shop>().tipsLable.text);
 			Assert.Equal("50000", Global.GetItems10(ItemsEnum.bsc));
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -106,7 +106,7 @@ public class ShopTests
 			Assert.Equal("12,345", old.GetComponent<topUI>().conisTxt.text);
 			old.GetComponent<topUI>().backtoIndex();
 			Assert.Equal("index", loadingCamera.nextSense);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 

@@ -33,7 +33,7 @@ public class TitleTests
 			PlayerLoop.Run(4f);
 			Assert.Equal("loading", Application.loadedLevelName);
 			Assert.NotNull(GameObject.Find("loadingCamera"));
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 
@@ -50,7 +50,7 @@ public class TitleTests
 			Assert.Equal("gameSense", loading.nextSense);
 			PlayerLoop.Run(1.5f);
 			Assert.Equal("loading", Application.loadedLevelName);
-			Assert.Empty(PlayerLoop.Errors);
+			Host.NoErrors();
 		}
 	}
 }
