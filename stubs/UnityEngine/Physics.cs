@@ -75,7 +75,10 @@ namespace UnityEngine
 			List<RaycastHit> hits = new List<RaycastHit>();
 			foreach (Collider c in Active(layerMask))
 			{
-				float t = Hit(c.WorldBounds, origin, d);
+				Bounds b = c.WorldBounds;
+				bool inside = origin.x > b.min.x && origin.x < b.max.x && origin.y > b.min.y && origin.y < b.max.y && origin.z > b.min.z && origin.z < b.max.z;
+				if (inside) continue; // as in Unity, a ray does not see the collider it starts in
+				float t = Hit(b, origin, d);
 				if (t >= 0f && t <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = t, point = origin + d * t });
 			}
 			return hits.OrderBy(h => h.distance).ToArray();

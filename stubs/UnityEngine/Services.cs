@@ -74,6 +74,7 @@ namespace UnityEngine
 		public static int targetFrameRate;
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static bool isPlaying { get { return true; } }
+		public static bool isEditor { get { return false; } }
 		public static bool isMobilePlatform { get { return false; } }
 		public static List<string> openedURLs = new List<string>();
 		/// <summary>The save folder: the environment variable TTL_DATA_PATH, else a folder under the temp folder.</summary>
@@ -145,6 +146,7 @@ namespace UnityEngine
 		public static void LogError(object message, Object context) { Write("Error: ", message); }
 		public static void LogException(Exception ex) { Write("Exception: ", ex); }
 		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color c, float duration) { }
 	}
 
 	// ---------- assets ----------
@@ -280,9 +282,10 @@ namespace UnityEngine
 			if (t.IsArray)
 			{
 				Type e = t.GetElementType();
-				bool asset = typeof(Object).IsAssignableFrom(e) && !typeof(Component).IsAssignableFrom(e) && e != typeof(GameObject) && !e.IsAbstract;
+				// assets and prefabs (arrays of GameObjects are effect prefabs): eight blanks; components: none
+				bool asset = typeof(Object).IsAssignableFrom(e) && !typeof(Component).IsAssignableFrom(e) && !e.IsAbstract;
 				Array arr = Array.CreateInstance(e, asset ? 8 : 0);
-				for (int i = 0; i < arr.Length; i++) arr.SetValue(Blank(e, name + i, owner, todo), i);
+				for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(GameObject) ? PlayerLoop.NewPrefab(name + i) : Blank(e, name + i, owner, todo), i);
 				return arr;
 			}
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
@@ -365,3 +368,20 @@ namespace UnityEngine
 
 // Global.cs names this namespace in a using line only.
 namespace UnityEngine.UI { public class Graphic { } }
+
+namespace UnityEngine
+{
+	/// <summary>A particle emitter: plays and stops; its particles are art and not simulated.</summary>
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public bool enableEmission = true;
+		public Color startColor = Color.white;
+		public void Play() { isPlaying = true; }
+		public void Play(bool withChildren) { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Stop(bool withChildren) { isPlaying = false; }
+	}
+
+	public class Rigidbody : Component { public bool isKinematic; public Vector3 velocity; }
+}

@@ -13,6 +13,9 @@ public class tk2dSprite : tk2dBaseSprite { }
 
 public class tk2dCamera : MonoBehaviour
 {
+	[System.Serializable]
+	public class tk2dCameraSettings { public float orthographicPixelsPerMeter = 100f; }
+	public tk2dCameraSettings CameraSettings = new tk2dCameraSettings();
 	public int nativeResolutionWidth = 960;
 	public int nativeResolutionHeight = 640;
 	public Vector2 forceResolution;
@@ -28,4 +31,14 @@ public class tk2dTextMesh : MonoBehaviour
 
 public class tk2dButton : MonoBehaviour
 {
+}
+
+public class tk2dSlicedSprite : tk2dBaseSprite { public Vector2 dimensions; }
+
+public class tk2dClippedSprite : tk2dBaseSprite { public Rect ClipRect = new Rect(0, 0, 1, 1); }
+
+public class tk2dSpriteAnimator : MonoBehaviour
+{
+	public string playing;
+	public void Play(string clip) { playing = clip; }
 }

@@ -27,7 +27,7 @@ public class Card_Backupstart : MonoBehaviour {
 		transform.position=new Vector3(wp.x,wp.y,0);
 		tarcha=tgt.GetComponent<CharacterBase>();
 		pr=null;
-		if (tarcha.thisTeam==CharacterBase.Team.team2) {
+		if (tarcha.thisTeam==TeamEnum.A || tarcha.thisTeam==TeamEnum.B) {
 			pr=(GameObject)Instantiate(Card_BackuEnd0,tgt.transform.position,Quaternion.identity);
 			pr.transform.parent= BattleManager.chacterInbattlePare.transform;
 			float du=UnityEngine.Random.Range(.5f,.8f);

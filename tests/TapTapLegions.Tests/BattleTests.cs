@@ -1,0 +1,219 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests
+{
+	static void Fight(int level = 1)
+	{
+		Host.Fresh();
+		Host.Boot().Dispose();
+		Global.LevelNow = level;
+		Global.LevelUnlock = level;
+		Battle.Build();
+	}
+
+	[Fact]
+	public void StageSetUpReadiesTheBattle()
+	{
+		Fight();
+		PlayerLoop.Run(0.2f);
+		Assert.Equal(new List<string> { "Peasants", "Swordsmen", "Pikemen", "Card_Invalid" }, Global.ChoosenArmy);
+		Assert.Same(Object.FindObjectOfType<BattleScript>(), BattleManager.battleNow);
+		Assert.Equal(2, BattleManager.battleNow.Waves.Count);
+		Assert.True(Battle.Waves[0].activeSelf);
+		Assert.False(Battle.Waves[1].activeSelf);
+		Assert.Equal(2f, BattleManager.ymin);
+		Assert.Equal(500, BattleManager.score3star);
+		Assert.Equal(Global.Items_getMd5("0", "1"), Global.MaxNumT);
+		Assert.Equal(Global.Items_getMd5("0", "1sc"), BattleManager.scoreSig);
+		Assert.Equal(1.3f, Global.lockTime);
+		Assert.False(Global.startFlag);
+		PlayerLoop.Run(0.5f);
+		Assert.True(Global.startFlag);
+		PlayerLoop.Run(1.5f);
+		Assert.Null(GameObject.Find("Coins"));
+		Assert.Equal(BattleManager.startpos.transform.position, GameObject.Find("loot").transform.position);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void DeckDealsByOddsAndATapSendsTheUnit()
+	{
+		Host.Fresh();
+		Host.Boot().Dispose();
+		Global.LevelNow = 2;
+		Global.LevelUnlock = 2;
+		Global.ChoosenArmy = new List<string> { "Peasants", "None" };
+		Battle.Build();
+		PlayerLoop.Run(1f);
+		Assert.All(Battle.Deck.clickItems, s => Assert.True(s.thisChacter == Chacter.Peasants || s.thisChacter == Chacter.Card_Invalid));
+		BattleUI_ClickerItem slot = Battle.Deck.clickItems.First(s => s.thisChacter == Chacter.Peasants);
+		slot.OnPress(true);
+		CharacterBase unit = Object.FindObjectsOfType<CharacterBase>().Single(c => c.thisCharacater == Chacter.Peasants);
+		Assert.Equal(Battle.Units.transform, unit.transform.parent);
+		Assert.Equal(6f, unit.transform.localPosition.x, 2);
+		Assert.InRange(unit.transform.localPosition.y, 2f, 8f);
+		Assert.True(slot.isLengque);
+		slot.OnPress(true);
+		Assert.Single(Object.FindObjectsOfType<CharacterBase>(), c => c.thisCharacater == Chacter.Peasants);
+		PlayerLoop.Run(1.5f);
+		Assert.False(slot.isLengque);
+
+		PlayerLoop.PressKey(KeyCode.S);
+		PlayerLoop.Run(0.1f);
+		Assert.True(Battle.Deck.clickItems[1].isLengque);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void DeckLeavesOutAUnitPastItsCap()
+	{
+		Host.Fresh();
+		Host.Boot().Dispose();
+		Global.LevelNow = 2;
+		Global.ChoosenArmy = new List<string> { "Peasants", "Pikemen" };
+		Battle.Build();
+		Global.PikemenCount = 14;
+		PlayerLoop.Run(0.2f);
+		Assert.DoesNotContain(Battle.Deck.clickItems, s => s.thisChacter == Chacter.Pikemen);
+		Host.NoErrors();
+	}
+
+	static CharacterBase Send(Chacter ch)
+	{
+		BattleManager.battlemanager.CreatCharacater(ch);
+		CharacterBase[] all = Object.FindObjectsOfType<CharacterBase>();
+		return all[all.Length - 1];
+	}
+
+	[Fact]
+	public void UnitsMeetAndHitOnTheAttackEventUntilOneDies()
+	{
+		Fight(2);
+		PlayerLoop.Run(1f);
+		CharacterBase peasant = Send(Chacter.Peasants);
+		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 12f, 4f);
+		Assert.Equal(TeamEnum.C.ToString(), enemy.tag);
+		PlayerLoop.Run(6f);
+		Assert.Equal(CStates.Attack, peasant._CharecterStates);
+		Assert.Equal(CStates.Attack, enemy._CharecterStates);
+		Assert.True(enemy.transform.position.x - peasant.transform.position.x < 4f);
+
+		AudioClip[] hit = AudioSourceScript.Audiolib.PeasantsHitSd;
+		int hitSounds = PlayerLoop.Played.Count(c => c == hit[0] || c == hit[1]);
+		float hp = enemy.HPValue;
+		peasant.anima.state.RaiseEvent(0, "aniAttack");
+		peasant.anima.state.RaiseEvent(0, "aniAttack");
+		Assert.Equal(hp - 2 * 5f, enemy.HPValue, 3);
+		Assert.Equal(hitSounds + 1, PlayerLoop.Played.Count(c => c == hit[0] || c == hit[1]));
+
+		enemy.anima.state.RaiseEvent(0, "aniAttack");
+		Assert.Equal(50f - enemy.AttackValue, peasant.HPValue, 3);
+
+		peasant.anima.state.RaiseEvent(0, "aniAttack", 1);
+		Assert.True(enemy.isdeath);
+		Assert.Equal(CStates.Death, enemy._CharecterStates);
+		Assert.Equal(100, Global.MaxNum);
+		Assert.Equal(100, BattleManager.score);
+		Assert.Equal(Global.Items_getMd5("100", "2"), Global.MaxNumT);
+		Assert.Equal(Global.Items_getMd5("100", "2sc"), BattleManager.scoreSig);
+		PlayerLoop.Run(3.5f);
+		Assert.True(enemy == null);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void WarlockHealsAWoundedAlly()
+	{
+		Fight(2);
+		Global.CharactersSlot["Warlock"] = "0,0,0,0,0,0";
+		PlayerLoop.Run(1f);
+		CharacterBase peasant = Send(Chacter.Peasants);
+		peasant.transform.localPosition = new Vector3(12, peasant.transform.localPosition.y, peasant.transform.localPosition.z);
+		CharacterBase warlock = Send(Chacter.Warlock);
+		warlock.AttackDistance = 10f;
+		PlayerLoop.Run(0.1f);
+		peasant.beAttack(30f, 0, Chacter.ENA);
+		Assert.Equal(20f, peasant.HPValue, 3);
+		warlock.anima.state.RaiseEvent(0, "aniAttack");
+		Assert.Equal(50f, peasant.HPValue, 3);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void WaveMarkersBringEnemiesAtTheGate()
+	{
+		Fight(2);
+		ChacterInEditor marker = Battle.Marker(0, Chacter.ENB, 0f, 33f);
+		Battle.Waves[0].transform.position = new Vector3(3, 0, 0);
+		PlayerLoop.Run(0.6f);
+		Assert.DoesNotContain(Object.FindObjectsOfType<CharacterBase>(), c => c.thisCharacater == Chacter.ENB);
+		PlayerLoop.Run(1.5f);
+		CharacterBase enb = Object.FindObjectsOfType<CharacterBase>().Single(c => c.thisCharacater == Chacter.ENB);
+		Assert.True(marker == null);
+		Assert.Equal(TeamEnum.C, enb.thisTeam);
+		Assert.Equal(40f, enb.transform.localPosition.x);
+		Assert.InRange(enb.HPValueBase, 33f * 1.05f, 33f * 1.08f);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void GatesFallOneByOneAndTheLastWinsTheLevel()
+	{
+		Fight(2);
+		PlayerLoop.Run(1f);
+		Battle.Gates[0].GetComponent<CharacterBase>().beAttack(500f, 0, Chacter.Peasants);
+		Assert.Single(BattleManager.battleNow.Waves);
+		Assert.True(Battle.Waves[1].activeSelf);
+		Assert.False(Battle.Waves[0].activeSelf);
+		Assert.Same(Battle.Gates[1], BattleManager.battleNow.EgateObj[0]);
+		Assert.Null(Object.FindObjectOfType<waveDonetit>());
+		Battle.Gates[1].GetComponent<CharacterBase>().beAttack(500f, 0, Chacter.Peasants);
+		Assert.NotNull(Object.FindObjectOfType<waveDonetit>());
+		Assert.Equal("winTit", Object.FindObjectOfType<waveDonetit>().titSprite.spriteName);
+		Assert.True(Global.isGameOver);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void CampFallingLosesAndTheKingRunsOnTheFirstHit()
+	{
+		Fight(2);
+		PlayerLoop.Run(1f);
+		CharacterBase camp = BattleManager.battleNow.Camp.GetComponent<CharacterBase>();
+		Assert.Equal(450f, camp.HPValue);
+		camp.beAttack(100f, 0, Chacter.ENA);
+		Assert.False(car.hasKing);
+		Assert.True(camp.GetComponent<car>().king.gameObject.activeSelf);
+		camp.beAttack(400f, 0, Chacter.ENA);
+		waveDonetit result = Object.FindObjectOfType<waveDonetit>();
+		Assert.NotEqual("winTit", result.titSprite.spriteName);
+		Assert.True(Global.isGameOver);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void ClockRunsOutAndTheDeckCloses()
+	{
+		Fight(2);
+		PlayerLoop.Run(5f);
+		Assert.InRange(Global.timeKeeper, 3f, 5f);
+		Assert.Equal((Global.TimeGiven - Global.timeKeeper).ToString(), Battle.Hud.timeLabel.text);
+		Assert.True(BattleUI_Items.isdoorOpen);
+		Global.timeKeeper = Global.TimeGiven;
+		PlayerLoop.Run(1f);
+		Assert.False(BattleUI_Items.isdoorOpen);
+		Assert.False(Global.canMove);
+		Assert.Equal("0", Battle.Hud.timeLabel.text);
+
+		BattleManager.increaseGlod();
+		Assert.Equal(10, BattleManager.score);
+		Global.increaseMaxnum(350);
+		PlayerLoop.Run(1f);
+		Assert.Equal("350", Battle.Hud.scoreTxt.text);
+		Assert.Equal(Global.Items_getMd5("10", "2sc"), BattleManager.scoreSig);
+		Host.NoErrors();
+	}
+}
