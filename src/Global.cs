@@ -391,6 +391,7 @@ public class Global : MonoBehaviour {
 		ChacterColor[Chacter.Card_Trick]=new Color32(75,173,233,255);
 		ChacterColor[Chacter.Card_Backup]=new Color32(255,35,35,255);
 		ChacterColor[Chacter.Card_Frozen]=new Color32(43,237,255,255);
+		ChacterColor[Chacter.Card_Armageddon]=new Color32(214,0,255,255);
 
 		UnityModLoader.ModLoader.Loader();
 	}

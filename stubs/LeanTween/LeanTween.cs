@@ -55,21 +55,26 @@ public static class LeanTween
 		return Add(go, time, () => { from = get(); end = to(from); }, t => set(Vector3.LerpUnclamped(from, end, t)));
 	}
 
-	static Vector3 With(Vector3 v, int axis, float value) { v[axis] = value; return v; }
+	// one axis only: tweens of the other axes of the same object run beside it
+	static LTDescr Axis(GameObject go, float time, Func<Vector3> get, Action<Vector3> set, int axis, float to)
+	{
+		float from = 0f;
+		return Add(go, time, () => from = get()[axis], t => { Vector3 v = get(); v[axis] = from + (to - from) * t; set(v); });
+	}
 
 	public static LTDescr move(GameObject go, Vector3 to, float time) { Transform t = go.transform; return Vec(go, time, () => t.position, v => t.position = v, f => to); }
-	public static LTDescr moveX(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.position, v => t.position = v, f => With(f, 0, to)); }
-	public static LTDescr moveY(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.position, v => t.position = v, f => With(f, 1, to)); }
-	public static LTDescr moveZ(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.position, v => t.position = v, f => With(f, 2, to)); }
+	public static LTDescr moveX(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.position, v => t.position = v, 0, to); }
+	public static LTDescr moveY(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.position, v => t.position = v, 1, to); }
+	public static LTDescr moveZ(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.position, v => t.position = v, 2, to); }
 	public static LTDescr moveLocal(GameObject go, Vector3 to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localPosition, v => t.localPosition = v, f => to); }
-	public static LTDescr moveLocalX(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localPosition, v => t.localPosition = v, f => With(f, 0, to)); }
-	public static LTDescr moveLocalY(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localPosition, v => t.localPosition = v, f => With(f, 1, to)); }
-	public static LTDescr moveLocalZ(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localPosition, v => t.localPosition = v, f => With(f, 2, to)); }
+	public static LTDescr moveLocalX(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.localPosition, v => t.localPosition = v, 0, to); }
+	public static LTDescr moveLocalY(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.localPosition, v => t.localPosition = v, 1, to); }
+	public static LTDescr moveLocalZ(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.localPosition, v => t.localPosition = v, 2, to); }
 	public static LTDescr scale(GameObject go, Vector3 to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localScale, v => t.localScale = v, f => to); }
-	public static LTDescr scaleX(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localScale, v => t.localScale = v, f => With(f, 0, to)); }
-	public static LTDescr scaleY(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.localScale, v => t.localScale = v, f => With(f, 1, to)); }
+	public static LTDescr scaleX(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.localScale, v => t.localScale = v, 0, to); }
+	public static LTDescr scaleY(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.localScale, v => t.localScale = v, 1, to); }
 	public static LTDescr rotate(GameObject go, Vector3 to, float time) { Transform t = go.transform; return Vec(go, time, () => t.eulerAngles, v => t.eulerAngles = v, f => to); }
-	public static LTDescr rotateX(GameObject go, float to, float time) { Transform t = go.transform; return Vec(go, time, () => t.eulerAngles, v => t.eulerAngles = v, f => With(f, 0, to)); }
+	public static LTDescr rotateX(GameObject go, float to, float time) { Transform t = go.transform; return Axis(go, time, () => t.eulerAngles, v => t.eulerAngles = v, 0, to); }
 	public static LTDescr rotateAround(GameObject go, Vector3 axis, float degrees, float time)
 	{
 		Transform tr = go.transform;

@@ -56,7 +56,13 @@ public static class Battle
 		GameObject tap = Scenes.Part(null, "Tapguang", typeof(Tapguang));
 		GameObject eef = PlayerLoop.NewInactive("EEF", typeof(EEF));
 		eef.GetComponent<EEF>().Tapguang = tap;
-		eef.GetComponent<EEF>().addBloodEff = Scenes.Part(null, "addBloodEff", typeof(ParticleSystem));
+		EEF fx = eef.GetComponent<EEF>();
+		fx.addBloodEff = Scenes.Part(null, "addBloodEff", typeof(ParticleSystem));
+		fx.cardboom = Scenes.Part(null, "cardboom", typeof(boomboom));
+		fx.cardboomGround = Scenes.Part(null, "cardboomGround", typeof(ParticleSystem));
+		fx.iceblock = Scenes.Part(null, "iceblock", typeof(iceBlockBase));
+		Placeholders.Fill(fx.cardboom);
+		Placeholders.Fill(fx.iceblock);
 		Placeholders.Fill(tap);
 		Placeholders.Fill(eef);
 		eef.SetActive(true);

@@ -1,0 +1,125 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class CardTests
+{
+	static void Fight()
+	{
+		Host.Fresh();
+		Host.Boot().Dispose();
+		Global.LevelNow = 2;
+		Global.LevelUnlock = 2;
+		Battle.Build();
+		PlayerLoop.Run(1f);
+	}
+
+	// the deal puts the card, with the face it drew, in a slot; the player taps it
+	static BattleUI_ClickerItem Deal(Chacter card, string face = null)
+	{
+		for (int i = 0; i < 50 && Battle.Deck.clickItems.All(c => c.isLengque); i++) PlayerLoop.Run(0.1f);
+		BattleUI_ClickerItem slot = Battle.Deck.clickItems.First(c => !c.isLengque);
+		slot.setChacter(card);
+		if (face != null) slot.ICO.spriteName = face;
+		return slot;
+	}
+
+	static void Play(Chacter card, string face = null) { Deal(card, face).OnPress(true); }
+
+	static void DismissTip(Chacter card)
+	{
+		teachCard tip = Host.Find<teachCard>();
+		PlayerLoop.Run(0.1f);
+		Assert.Equal(card, tip.thiscard);
+		tip.goOnclick();
+		PlayerLoop.Run(2f);
+		Assert.False(Global.isUI);
+	}
+
+	static CharacterBase Send(Chacter ch, float x)
+	{
+		BattleManager.battlemanager.CreatCharacater(ch);
+		CharacterBase cb = Object.FindObjectsOfType<CharacterBase>().Last();
+		cb.transform.localPosition = new Vector3(x, cb.transform.localPosition.y, cb.transform.localPosition.z);
+		return cb;
+	}
+
+	[Fact]
+	public void TimeGoldAndInvalidCards()
+	{
+		Fight();
+		float left = Global.TimeGiven - Global.timeKeeper;
+		BattleUI_ClickerItem hourglass = Deal(Chacter.Card_Hourglass);
+		hourglass.Card_HourglassTime = -3;
+		hourglass.OnPress(true);
+		Assert.Equal(left - 3, Global.TimeGiven, 3);
+		Assert.Equal(0f, Global.timeKeeper);
+		Assert.Equal(-3, Global.times);
+		DismissTip(Chacter.Card_Hourglass);
+
+		Play(Chacter.Card_Glod);
+		Assert.Equal(10, BattleManager.score);
+
+		Play(Chacter.Card_Invalid);
+		Assert.Contains(AudioSourceScript.Audiolib.Card_InvalidSd, PlayerLoop.Played);
+		DismissTip(Chacter.Card_Invalid);
+		Assert.Equal(1, PlayerPrefs.GetInt("Card_InvalidTeach"));
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void BoomTrickAndFrozenCardsHitTheirSide()
+	{
+		Fight();
+		Global.cardBombTeach = 2;
+		Global.cardTickTeach = 2;
+		Global.Card_BoomAttack = 40;
+		Global.Card_FrozenTime = 2;
+		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 100f, 1f);
+		enemy.transform.localPosition = new Vector3(38, 5, 15); // beside the gate: the bomb falls on one of them
+		CharacterBase peasant = Send(Chacter.Peasants, 20);
+		PlayerLoop.Run(0.1f);
+		float hp = enemy.HPValue;
+		Play(Chacter.Card_Boom, "Card_Boom1");
+		PlayerLoop.Run(1.5f);
+		Assert.Equal(hp - 40f, enemy.HPValue, 3);
+		Assert.Equal(1, Global.bombs);
+
+		Play(Chacter.Card_Trick, "Card_Trick1");
+		Assert.Equal(CStates.Behit, enemy._CharecterStates);
+		Assert.Equal(1, Global.tricks);
+
+		Play(Chacter.Card_Frozen, "Card_Frozen1");
+		Assert.True(enemy.isFreeZe);
+		Assert.False(peasant.isFreeZe);
+		Assert.NotNull(Host.Find<iceBlockBase>());
+		PlayerLoop.Run(2.5f);
+		Assert.False(enemy.isFreeZe);
+
+		Play(Chacter.Card_Frozen, "Card_Frozen0");
+		Assert.True(peasant.isFreeZe);
+		DismissTip(Chacter.Card_Frozen);
+		Assert.Equal(2, Global.frozen);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void BackupCopiesAUnitAndArmageddonStrikesTheField()
+	{
+		Fight();
+		Global.Card_BackupCount = 1;
+		Battle.Gates[0].transform.localPosition = new Vector3(100, 5, 15); // the gate stands beyond the card's reach
+		Send(Chacter.Swordsmen, 20);
+		Play(Chacter.Card_Backup, "Card_Backup0");
+		PlayerLoop.Run(2.5f);
+		Assert.Equal(2, Object.FindObjectsOfType<CharacterBase>().Count(c => c.thisCharacater == Chacter.Swordsmen));
+		Assert.Equal(1, Global.backup);
+
+		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 100f, 1f);
+		enemy.transform.localPosition = new Vector3(24, 5, 15);
+		Play(Chacter.Card_Armageddon);
+		PlayerLoop.Run(6f);
+		Assert.True(Object.FindObjectsOfType<CharacterBase>().All(c => c.thisCharacater == Chacter.Camp || c.thisCharacater == Chacter.EGate || c.isdeath));
+		Host.NoErrors();
+	}
+}
