@@ -53,6 +53,8 @@ public static class Battle
 	{
 		Gates.Clear();
 		Waves.Clear();
+		new GameObject("tk2dCamera", typeof(Camera));
+		Host.Build("Global", typeof(Global));
 		GameObject tap = Scenes.Part(null, "Tapguang", typeof(Tapguang));
 		GameObject eef = PlayerLoop.NewInactive("EEF", typeof(EEF));
 		eef.GetComponent<EEF>().Tapguang = tap;
@@ -76,7 +78,13 @@ public static class Battle
 		start.transform.localPosition = new Vector3(2, 5, 0);
 		GameObject cam = new GameObject("battleCam", typeof(Camera));
 
-		GameObject over = Scenes.Part(null, "waveOver", typeof(waveDonetit));
+		GameObject over = Scenes.Part(null, "waveDonetit", typeof(waveDonetit));
+		waveDonetit result = over.GetComponent<waveDonetit>();
+		result.star1 = Scenes.Part(over, "star1", typeof(UISprite), typeof(StarShow)).GetComponent<UISprite>();
+		result.star2 = Scenes.Part(over, "star2", typeof(UISprite), typeof(StarShow)).GetComponent<UISprite>();
+		result.star3 = Scenes.Part(over, "star3", typeof(UISprite), typeof(StarShow)).GetComponent<UISprite>();
+		result.huangguan = Scenes.Part(over, "huangguan", typeof(UISprite));
+		result.upbtn = Scenes.Part(over, "UpgradeBtn", typeof(UISprite)).GetComponent<UISprite>();
 		Placeholders.Fill(over);
 		GameObject bm = PlayerLoop.NewInactive("BattleManager", typeof(BattleManager));
 		Manager = bm.GetComponent<BattleManager>();
@@ -150,6 +158,9 @@ public static class Battle
 		Host.Build("bloodLoop", typeof(BloodLoop));
 		Host.Build("walk", typeof(CharcterWalk));
 		Host.Build("goPos", typeof(eGategoPostions));
+		Host.Build("itemIcon", typeof(Items));
+		Host.Build("gou", typeof(uiGou));
+		Host.Build("nomoremoves", typeof(nomoremoves));
 	}
 
 	// a wave marker: the enemy the wave brings once the wave has scrolled it onto the road
@@ -165,5 +176,21 @@ public static class Battle
 		m.transform.localPosition = new Vector3(x, 5, 0);
 		m.SetActive(true);
 		return e;
+	}
+
+	// the item bar: a button for each battle item, with the item's effect prefab
+	public static UIItems Item(ItemsEnum item)
+	{
+		GameObject go = PlayerLoop.NewInactive(item.ToString(), typeof(UIItems));
+		UIItems ui = go.GetComponent<UIItems>();
+		ui.thisItem = item;
+		ui.godfinger = Scenes.Part(null, "godfinger", typeof(godsfinger));
+		ui.heart = Scenes.Part(null, "arrow", typeof(arrowItemsScript));
+		ui.boulder = Scenes.Part(null, "boulder", typeof(AudioSource), typeof(Boulder));
+		Scenes.Part(ui.boulder, "stone", typeof(BoulderSh));
+		foreach (GameObject prefab in new[] { ui.godfinger, ui.heart, ui.boulder }) Placeholders.Fill(prefab);
+		Placeholders.Fill(go);
+		go.SetActive(true);
+		return ui;
 	}
 }

@@ -34,6 +34,8 @@ public class BattleTests
 		Assert.True(Global.startFlag);
 		PlayerLoop.Run(1.5f);
 		Assert.Null(GameObject.Find("Coins"));
+		Assert.Equal(Vector3.one, GameObject.Find("gou").transform.localScale);
+		Assert.InRange(GameObject.Find("nomoremoves").GetComponent<nomoremoves>().jindutiao.fillAmount, 0.5f, 1f);
 		Assert.Equal(BattleManager.startpos.transform.position, GameObject.Find("loot").transform.position);
 		Host.NoErrors();
 	}

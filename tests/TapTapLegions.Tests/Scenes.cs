@@ -115,7 +115,8 @@ public static class Scenes
 	// the upgrade scene: upgradeBuild with its upgradeRoot (upgradeMain, four tabs, a row of each kind, the coins label)
 	public static upgradeMain Upgrade()
 	{
-		GameObject root = Part(null, "upgradeRoot", typeof(upgradeMain));
+		GameObject root = Part(null, "UpgradeRoot", typeof(upgradeMain));
+		Part(root, "BackBtn", typeof(UISprite));
 		upgradeMain m = root.GetComponent<upgradeMain>();
 		m.armyContainer = Part(root, "armyContainer");
 		m.campContainer = Part(root, "campContainer");

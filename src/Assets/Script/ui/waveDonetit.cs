@@ -504,7 +504,7 @@ public class waveDonetit : MonoBehaviour {
 		
 		
 		if(isWin){
-			SteamAPICall_t handle = SteamUserStats.FindOrCreateLeaderboard("Stage "+Global.LevelNow,ELeaderboardSortMethod.k_ELeaderboardSortMethodDescending, ELeaderboardDisplayType.k_ELeaderboardDisplayTypeNumeric);
+			SteamAPICall_t handle = SteamUserStats.FindOrCreateLeaderboard("Stage "+playlevelNow,ELeaderboardSortMethod.k_ELeaderboardSortMethodDescending, ELeaderboardDisplayType.k_ELeaderboardDisplayTypeNumeric);
 			
 			// we want to set the apicallback to run when this call is completed
 			// this extra step is required because only certain API calls return a handle

@@ -1,0 +1,83 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ItemTests
+{
+	static CharacterBase peasant, enemy;
+
+	static void Fight()
+	{
+		Host.Fresh();
+		Host.Boot().Dispose();
+		Global.LevelNow = 60;
+		Global.LevelUnlock = 60;
+		Global.CharactersSlot["Items"] = "0,0,0,0,0,0";
+		foreach (ItemsEnum it in new[] { ItemsEnum.ItemsGodsFinger, ItemsEnum.ItemsBugle, ItemsEnum.ItemsArrowVolley, ItemsEnum.ItemsSpartansouls, ItemsEnum.ItemsBoulder })
+			Global.AddItemsCount(it, 2);
+		Battle.Build();
+		PlayerLoop.Run(1f);
+		Battle.Gates[0].transform.localPosition = new Vector3(100, 5, 15); // the gate stands beyond the items' reach
+		BattleManager.battlemanager.CreatCharacater(Chacter.Peasants);
+		peasant = Object.FindObjectsOfType<CharacterBase>().Last();
+		enemy = Battle.Enemy(Chacter.ENA, 5000f, 1f);
+		enemy.transform.localPosition = new Vector3(30, 5, 15);
+		PlayerLoop.Run(0.1f);
+	}
+
+	[Fact]
+	public void BugleAndSpartanSoulsBoostTheArmyAndGiveTimeBack()
+	{
+		Fight();
+		float speed = peasant.speed, atk = peasant.AttackValue, left = Global.TimeGiven - Global.timeKeeper;
+		UIItems bugle = Battle.Item(ItemsEnum.ItemsBugle);
+		PlayerLoop.Run(0.1f);
+		bugle.OClick();
+		Assert.Equal("1", Global.GetItems10(ItemsEnum.ItemsBugle));
+		Assert.Equal(speed * 1.2f, peasant.speed, 3);
+		PlayerLoop.Run(1.05f);
+		Assert.InRange(Global.TimeGiven - Global.timeKeeper, left + 5f, left + 6f);
+
+		UIItems souls = Battle.Item(ItemsEnum.ItemsSpartansouls);
+		PlayerLoop.Run(0.1f);
+		souls.OClick();
+		Assert.Equal(atk * 1.2f, peasant.AttackValue, 3);
+		Assert.Equal("1", Global.GetItems10(ItemsEnum.ItemsSpartansouls));
+		PlayerLoop.Run(6f);
+		Assert.Equal(atk, peasant.AttackValue, 3);
+		Assert.Equal(speed, peasant.speed, 3);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void ArrowsBoulderAndGodsFingerHitTheEnemy()
+	{
+		Fight();
+		float hp = enemy.HPValue;
+		UIItems arrows = Battle.Item(ItemsEnum.ItemsArrowVolley);
+		PlayerLoop.Run(0.1f);
+		arrows.OClick();
+		PlayerLoop.Run(6f);
+		Assert.True(enemy.HPValue < hp);
+		Assert.Equal(0, (hp - enemy.HPValue) % 100f, 3);
+		Assert.Equal("1", Global.GetItems10(ItemsEnum.ItemsArrowVolley));
+
+		hp = enemy.HPValue;
+		UIItems boulder = Battle.Item(ItemsEnum.ItemsBoulder);
+		PlayerLoop.Run(0.1f);
+		boulder.OClick();
+		PlayerLoop.Run(6f);
+		Assert.Equal(hp - 3500f, enemy.HPValue, 2);
+		Assert.Null(Host.Find<Boulder>());
+
+		hp = enemy.HPValue;
+		UIItems finger = Battle.Item(ItemsEnum.ItemsGodsFinger);
+		PlayerLoop.Run(0.1f);
+		finger.OClick();
+		Input.mousePosition = BattleManager.battleCam.WorldToScreenPoint(enemy.transform.position);
+		for (int i = 0; i < 5; i++) { PlayerLoop.PressKey(KeyCode.Mouse0); PlayerLoop.Run(0.02f); }
+		Assert.Equal(hp - 110f, enemy.HPValue, 2);
+		Assert.Equal("1", Global.GetItems10(ItemsEnum.ItemsGodsFinger));
+		Host.NoErrors();
+	}
+}
