@@ -225,7 +225,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message method on one behaviour (Awake, Start, an Invoke, ...); exceptions are logged as Unity does.</summary>
-		public static bool Call(MonoBehaviour mb, string method, object arg = null, bool hasArg = false)
+		public static bool Call(MonoBehaviour mb, string method, object arg = null, bool hasArg = false, bool message = false)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), method, arg, hasArg);
 			if (m == null) return false;
@@ -234,7 +234,8 @@ namespace UnityEngine
 				ParameterInfo[] ps = m.GetParameters();
 				object[] args = ps.Length == 0 ? new object[0] : new[] { hasArg ? arg : ps[0].DefaultValue };
 				object r = m.Invoke(mb, args);
-				if (r is IEnumerator && (method == "Start" || method == "OnEnable" || method == "Awake")) StartCoroutine(mb, (IEnumerator)r, method);
+				// a message (Start, SendMessage, ...) that is a coroutine starts as one; an Invoke does not
+				if (r is IEnumerator && (message || method == "Start" || method == "OnEnable" || method == "Awake")) StartCoroutine(mb, (IEnumerator)r, method);
 			}
 			catch (Exception ex) { Report(ex); }
 			return true;
@@ -245,7 +246,7 @@ namespace UnityEngine
 			bool found = false;
 			if (go.activeInHierarchy || !go.InScene)
 				foreach (Component c in go.components.ToList())
-					if (c is MonoBehaviour && c.Alive) found |= Call((MonoBehaviour)c, method, arg, hasArg);
+					if (c is MonoBehaviour && c.Alive) found |= Call((MonoBehaviour)c, method, arg, hasArg, true);
 			if (!found && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver!");
 		}

@@ -15,7 +15,7 @@ public static class Battle
 
 	static void Body(GameObject u, Chacter ch, TeamEnum team, float hp)
 	{
-		u.GetComponent<BoxCollider>().size = new Vector3(1.5f, 40f, 80f);
+		u.GetComponent<BoxCollider>().size = new Vector3(1.5f, 100f, 100f);
 		CharacterBase cb = u.GetComponent<CharacterBase>();
 		cb.thisCharacater = ch;
 		cb.thisTeam = team;
@@ -75,7 +75,7 @@ public static class Battle
 		left.transform.localPosition = new Vector3(4, 0, 0);
 		GameObject start = new GameObject("startpos");
 		start.transform.parent = left.transform;
-		start.transform.localPosition = new Vector3(2, 5, 0);
+		start.transform.localPosition = new Vector3(2, 20, 0);
 		GameObject cam = new GameObject("battleCam", typeof(Camera));
 
 		GameObject over = Scenes.Part(null, "waveDonetit", typeof(waveDonetit));
@@ -119,13 +119,13 @@ public static class Battle
 			Body(gate, Chacter.EGate, TeamEnum.Z, 100f);
 			Placeholders.Fill(gate);
 			gate.transform.parent = Units.transform;
-			gate.transform.localPosition = new Vector3(40 + 40 * i, 5, 15);
+			gate.transform.localPosition = new Vector3(40 + 40 * i, 20, 15);
 			gate.SetActive(true);
 			Gates.Add(gate);
 			Stage.EgateObj.Add(gate);
 			Stage.EgatePos.Add(gate.transform.localPosition);
-			Stage.EgateGo.Add(new Vector2(2, 8));
-			Stage.EgateAfter.Add(new Vector2(2, 8));
+			Stage.EgateGo.Add(new Vector2(15, 25));
+			Stage.EgateAfter.Add(new Vector2(15, 25));
 			GameObject wave = PlayerLoop.NewInactive("wave" + i, typeof(wavesMove));
 			wave.transform.position = new Vector3(200, 0, 0);
 			Waves.Add(wave);
@@ -173,7 +173,7 @@ public static class Battle
 		e.AttackValue = 5;
 		Placeholders.Fill(m);
 		m.transform.SetParent(Waves[wave].transform, false);
-		m.transform.localPosition = new Vector3(x, 5, 0);
+		m.transform.localPosition = new Vector3(x, 20, 0);
 		m.SetActive(true);
 		return e;
 	}

@@ -24,7 +24,7 @@ public class BattleTests
 		Assert.Equal(2, BattleManager.battleNow.Waves.Count);
 		Assert.True(Battle.Waves[0].activeSelf);
 		Assert.False(Battle.Waves[1].activeSelf);
-		Assert.Equal(2f, BattleManager.ymin);
+		Assert.Equal(15f, BattleManager.ymin);
 		Assert.Equal(500, BattleManager.score3star);
 		Assert.Equal(Global.Items_getMd5("0", "1"), Global.MaxNumT);
 		Assert.Equal(Global.Items_getMd5("0", "1sc"), BattleManager.scoreSig);
@@ -56,7 +56,7 @@ public class BattleTests
 		CharacterBase unit = Object.FindObjectsOfType<CharacterBase>().Single(c => c.thisCharacater == Chacter.Peasants);
 		Assert.Equal(Battle.Units.transform, unit.transform.parent);
 		Assert.Equal(6f, unit.transform.localPosition.x, 2);
-		Assert.InRange(unit.transform.localPosition.y, 2f, 8f);
+		Assert.InRange(unit.transform.localPosition.y, 15f, 25f);
 		Assert.True(slot.isLengque);
 		slot.OnPress(true);
 		Assert.Single(Object.FindObjectsOfType<CharacterBase>(), c => c.thisCharacater == Chacter.Peasants);

@@ -76,7 +76,7 @@ public class CardTests
 		Global.Card_BoomAttack = 40;
 		Global.Card_FrozenTime = 2;
 		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 100f, 1f);
-		enemy.transform.localPosition = new Vector3(38, 5, 15); // beside the gate: the bomb falls on one of them
+		enemy.transform.localPosition = new Vector3(38, 20, 15); // beside the gate: the bomb falls on one of them
 		CharacterBase peasant = Send(Chacter.Peasants, 20);
 		PlayerLoop.Run(0.1f);
 		float hp = enemy.HPValue;
@@ -108,7 +108,7 @@ public class CardTests
 	{
 		Fight();
 		Global.Card_BackupCount = 1;
-		Battle.Gates[0].transform.localPosition = new Vector3(100, 5, 15); // the gate stands beyond the card's reach
+		Battle.Gates[0].transform.localPosition = new Vector3(100, 20, 15); // the gate stands beyond the card's reach
 		Send(Chacter.Swordsmen, 20);
 		Play(Chacter.Card_Backup, "Card_Backup0");
 		PlayerLoop.Run(2.5f);
@@ -116,7 +116,7 @@ public class CardTests
 		Assert.Equal(1, Global.backup);
 
 		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 100f, 1f);
-		enemy.transform.localPosition = new Vector3(24, 5, 15);
+		enemy.transform.localPosition = new Vector3(24, 20, 15);
 		Play(Chacter.Card_Armageddon);
 		PlayerLoop.Run(6f);
 		Assert.True(Object.FindObjectsOfType<CharacterBase>().All(c => c.thisCharacater == Chacter.Camp || c.thisCharacater == Chacter.EGate || c.isdeath));

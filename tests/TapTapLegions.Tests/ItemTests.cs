@@ -17,11 +17,11 @@ public class ItemTests
 			Global.AddItemsCount(it, 2);
 		Battle.Build();
 		PlayerLoop.Run(1f);
-		Battle.Gates[0].transform.localPosition = new Vector3(100, 5, 15); // the gate stands beyond the items' reach
+		Battle.Gates[0].transform.localPosition = new Vector3(100, 20, 15); // the gate stands beyond the items' reach
 		BattleManager.battlemanager.CreatCharacater(Chacter.Peasants);
 		peasant = Object.FindObjectsOfType<CharacterBase>().Last();
 		enemy = Battle.Enemy(Chacter.ENA, 5000f, 1f);
-		enemy.transform.localPosition = new Vector3(30, 5, 15);
+		enemy.transform.localPosition = new Vector3(30, 20, 15);
 		PlayerLoop.Run(0.1f);
 	}
 
