@@ -25,9 +25,15 @@ public class DefenseValues : MonoBehaviour
 
 	public static Vector3 getData(Chacter chac, int Lv)
 	{
+		return getData(values, chac, Lv);
+	}
+
+	// a table's row at that level (clamped): x the value, y the upgrade cost, z the number of levels
+	public static Vector3 getData(Dictionary<Chacter, List<Vector2>> table, Chacter chac, int Lv)
+	{
 		Vector3 temp = Vector3.zero;
 		List<Vector2> list;
-		if (!values.TryGetValue(chac, out list))
+		if (!table.TryGetValue(chac, out list))
 			return temp;
 		if (Lv > list.Count - 1)
 			Lv = list.Count - 1;

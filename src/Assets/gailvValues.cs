@@ -34,18 +34,6 @@ public class gailvValues : MonoBehaviour
 
 	public static Vector3 getData(Chacter chac, int Lv)
 	{
-		Vector3 temp = Vector3.zero;
-		List<Vector2> list;
-		if (!values.TryGetValue(chac, out list))
-			return temp;
-		if (Lv > list.Count - 1)
-			Lv = list.Count - 1;
-		if (Lv < 0)
-		{
-			Lv = 0;
-		}
-		temp = list[Lv];
-		temp.z = list.Count;
-		return temp;
+		return DefenseValues.getData(values, chac, Lv);
 	}
 }

@@ -113,11 +113,4 @@ public static class ES2
 		Target t = Parse(path);
 		return File.Exists(t.file) && (t.tag == "" || ReadFile(t.file)[t.tag] != null);
 	}
-	public static void Delete(string path)
-	{
-		Target t = Parse(path);
-		JObject file = ReadFile(t.file);
-		file.Remove(t.tag);
-		File.WriteAllText(t.file, file.ToString());
-	}
 }

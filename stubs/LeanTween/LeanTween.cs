@@ -19,7 +19,6 @@ public class LTDescr
 	public LTDescr setOnComplete(Action a) { onComplete = a; return this; }
 	public LTDescr setLoopType(LeanTweenType t) { loopType = t; return this; }
 	public LTDescr setLoopClamp() { loopType = LeanTweenType.clamp; return this; }
-	public LTDescr setDelay(float d) { delay = d; return this; }
 
 	internal bool Tick()
 	{

@@ -16,6 +16,5 @@ namespace LitJson
 	public static class JsonMapper
 	{
 		public static JsonData ToObject(string json) { return new JsonData(JToken.Parse(json)); }
-		public static string ToJson(object obj) { return JsonConvert.SerializeObject(obj); }
 	}
 }

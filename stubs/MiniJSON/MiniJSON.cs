@@ -9,7 +9,6 @@ namespace EveryplayMiniJSON
 	public static class Json
 	{
 		public static object Deserialize(string json) { return json == null ? null : Convert(JToken.Parse(json)); }
-		public static string Serialize(object obj) { return JsonConvert.SerializeObject(obj); }
 		static object Convert(JToken t)
 		{
 			if (t is JObject) return ((JObject)t).Properties().ToDictionary(p => p.Name, p => Convert(p.Value));

@@ -183,15 +183,10 @@ public class UIRoot : MonoBehaviour
 public class BetterList<T> : IEnumerable<T>
 {
 	List<T> items = new List<T>();
-	public T[] buffer { get { return items.ToArray(); } }
 	public int size { get { return items.Count; } }
 	public T this[int i] { get { return items[i]; } set { items[i] = value; } }
 	public void Add(T item) { items.Add(item); }
-	public bool Remove(T item) { return items.Remove(item); }
-	public void RemoveAt(int i) { items.RemoveAt(i); }
 	public bool Contains(T item) { return items.Contains(item); }
-	public int IndexOf(T item) { return items.IndexOf(item); }
-	public void Insert(int i, T item) { items.Insert(i, item); }
 	public void Clear() { items.Clear(); }
 	public T[] ToArray() { return items.ToArray(); }
 	public IEnumerator<T> GetEnumerator() { return items.GetEnumerator(); }

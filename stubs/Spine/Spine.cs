@@ -10,8 +10,6 @@ namespace Spine
 	{
 		public string Name;
 		public int Int;
-		public float Float;
-		public string String;
 		public Event(string name) { Name = name; }
 		public override string ToString() { return Name; }
 	}
@@ -37,7 +35,6 @@ namespace Spine
 			return t;
 		}
 		public TrackEntry GetCurrent(int track) { TrackEntry t; return tracks.TryGetValue(track, out t) ? t : null; }
-		public void ClearTracks() { tracks.Clear(); }
 
 		internal void Update(float delta)
 		{

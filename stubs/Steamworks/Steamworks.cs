@@ -50,7 +50,6 @@ namespace Steamworks
 		public static void Reset() { Achievements.Clear(); Stats.Clear(); StoreCount = 0; Leaderboards.Clear(); boards.Clear(); results.Clear(); }
 
 		public static bool SetAchievement(string name) { Achievements.Add(name); return true; }
-		public static bool GetAchievement(string name, out bool achieved) { achieved = Achievements.Contains(name); return true; }
 		public static bool SetStat(string name, int value) { Stats[name] = value; return true; }
 		public static bool StoreStats() { StoreCount++; return true; }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity host: the player loop (Start, Update, coroutines, invokes, tweens, LateUpdate, destroys,
+// Stand-in for the Unity host: the player loop (Start, Update, coroutines, tweens, LateUpdate, destroys,
 // scene loads), message calls, Instantiate's copies and the host's controls (keys, scenes, reset).
 using System;
 using System.Collections;
@@ -25,8 +25,6 @@ namespace UnityEngine
 		/// <summary>Every clip that AudioSource.Play, PlayOneShot or NGUITools.PlaySound played.</summary>
 		public static List<AudioClip> Played = new List<AudioClip>();
 		public static bool Quiet;
-
-		internal class InvokeEntry { public string method; public float at; public float rate; }
 
 		/// <summary>Clears the scene, time, input, logs and caches: a fresh start of the host.</summary>
 		public static void Reset()
@@ -82,12 +80,6 @@ namespace UnityEngine
 			{
 				foreach (Coroutine c in mb.coroutines.ToArray())
 					if (!c.done && mb.Alive && Ready(c)) Step(c);
-				foreach (InvokeEntry e in mb.invokes.ToArray())
-				{
-					if (!mb.Alive || Time.time < e.at || !mb.invokes.Contains(e)) continue;
-					if (e.rate >= 0f) e.at += Math.Max(e.rate, 0.0001f); else mb.invokes.Remove(e);
-					Call(mb, e.method);
-				}
 			}
 			foreach (Func<bool> t in tickers.ToArray())
 			{
@@ -107,7 +99,6 @@ namespace UnityEngine
 				foreach (GameObject g in sceneObjects.ToList())
 					if (g.transform.parent == null && !g.dontDestroy && !g.destroyed) DestroyNow(g);
 				Application.loadedLevelName = scene;
-				Time.levelLoadTime = Time.time;
 				Action build;
 				if (SceneBuilders.TryGetValue(scene, out build)) build();
 			}
@@ -197,7 +188,6 @@ namespace UnityEngine
 				if (active && mb.m_enabled) Call(mb, "OnDisable");
 				Call(mb, "OnDestroy");
 				mb.StopAllCoroutines();
-				mb.invokes.Clear();
 			}
 			c.destroyed = true;
 			if (mb != null) behaviours.Remove(mb);
@@ -224,7 +214,7 @@ namespace UnityEngine
 			return found;
 		}
 
-		/// <summary>Calls a message method on one behaviour (Awake, Start, an Invoke, ...); exceptions are logged as Unity does.</summary>
+		/// <summary>Calls a message method on one behaviour (Awake, Start, ...); exceptions are logged as Unity does.</summary>
 		public static bool Call(MonoBehaviour mb, string method, object arg = null, bool hasArg = false, bool message = false)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), method, arg, hasArg);
@@ -234,7 +224,7 @@ namespace UnityEngine
 				ParameterInfo[] ps = m.GetParameters();
 				object[] args = ps.Length == 0 ? new object[0] : new[] { hasArg ? arg : ps[0].DefaultValue };
 				object r = m.Invoke(mb, args);
-				// a message (Start, SendMessage, ...) that is a coroutine starts as one; an Invoke does not
+				// a message (Start, SendMessage, ...) that is a coroutine starts as one
 				if (r is IEnumerator && (message || method == "Start" || method == "OnEnable" || method == "Awake")) StartCoroutine(mb, (IEnumerator)r, method);
 			}
 			catch (Exception ex) { Report(ex); }

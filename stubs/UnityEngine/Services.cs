@@ -15,12 +15,8 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float unscaledTime { get { return realtimeSinceStartup; } }
 		public static float timeScale = 1f;
-		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; private set; }
-		internal static float levelLoadTime;
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		internal static void Advance(float dt)
 		{
 			frameCount++;
@@ -29,7 +25,7 @@ namespace UnityEngine
 			time += deltaTime;
 			realtimeSinceStartup += dt;
 		}
-		internal static void Reset() { time = 0; deltaTime = 0; unscaledDeltaTime = 0; realtimeSinceStartup = 0; timeScale = 1f; frameCount = 0; levelLoadTime = 0; }
+		internal static void Reset() { time = 0; deltaTime = 0; unscaledDeltaTime = 0; realtimeSinceStartup = 0; timeScale = 1f; frameCount = 0; }
 	}
 
 	public enum KeyCode { None, Escape, Space, Return, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, Mouse0 }
@@ -43,7 +39,6 @@ namespace UnityEngine
 		internal static void EndFrame() { down.Clear(); }
 		internal static void Reset() { queued.Clear(); down.Clear(); mousePosition = Vector3.zero; }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
-		public static bool GetKeyUp(KeyCode k) { return down.Contains(k); }
 		public static bool GetKey(KeyCode k) { return down.Contains(k); }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && down.Contains(KeyCode.Mouse0); }
 		public static bool GetMouseButtonUp(int b) { return b == 0 && down.Contains(KeyCode.Mouse0); }
@@ -59,23 +54,19 @@ namespace UnityEngine
 		public static int width = 1136;
 		public static int height = 640;
 		public static bool fullScreen;
-		public static float dpi = 96f;
 		public static Resolution currentResolution { get { return new Resolution { width = 1920, height = 1080, refreshRate = 60 }; } }
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
 
 	public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, French, German, Japanese, Korean, Russian, Spanish, Unknown }
-	public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, IPhonePlayer, Android, WindowsEditor, OSXEditor }
 
 	public static class Application
 	{
 		public static string loadedLevelName = "index";
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static int targetFrameRate;
-		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static bool isPlaying { get { return true; } }
 		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static List<string> openedURLs = new List<string>();
 		/// <summary>The save folder: the environment variable TTL_DATA_PATH, else a folder under the temp folder.</summary>
 		public static string persistentDataPath
@@ -88,7 +79,6 @@ namespace UnityEngine
 				return p;
 			}
 		}
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
 		public static void LoadLevel(string name) { PlayerLoop.LoadScene(name); }
 		public static void OpenURL(string url) { openedURLs.Add(url); }
 		public static void Quit() { Debug.Log("Application.Quit"); }
@@ -127,7 +117,6 @@ namespace UnityEngine
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float def) { object v; return Data.TryGetValue(key, out v) && v is double ? (float)(double)v : def; }
 		public static bool HasKey(string key) { return Data.ContainsKey(key); }
-		public static void DeleteKey(string key) { Data.Remove(key); Save(); }
 		public static void DeleteAll() { Data.Clear(); Save(); }
 	}
 
@@ -141,7 +130,6 @@ namespace UnityEngine
 		}
 		public static void Log(object message) { Write("", message); }
 		public static void Log(object message, Object context) { Write("", message); }
-		public static void LogWarning(object message) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogError(object message, Object context) { Write("Error: ", message); }
 		public static void LogException(Exception ex) { Write("Exception: ", ex); }
@@ -165,7 +153,6 @@ namespace UnityEngine
 		public Material(Shader s) { shader = s; }
 		public Material(Material m) { shader = m.shader; color = m.color; }
 		public void SetFloat(string n, float v) { }
-		public void SetColor(string n, Color c) { if (n == "_Color") color = c; }
 	}
 
 	public static class Resources
@@ -305,15 +292,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float depth;
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f, farClipPlane = 1000f;
-		public Color backgroundColor;
-		public int cullingMask = -1;
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public static Camera main { get { return FindObjectsOfType<Camera>().FirstOrDefault(c => c.tag == "MainCamera"); } }
-		public static Camera[] allCameras { get { return FindObjectsOfType<Camera>(); } }
 		float UnitsPerPixel { get { return orthographicSize * 2f / Screen.height; } }
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
@@ -325,8 +304,6 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			return new Vector3((p.x - c.x) / UnitsPerPixel + Screen.width / 2f, (p.y - c.y) / UnitsPerPixel + Screen.height / 2f, p.z - c.z);
 		}
-		public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z)); }
-		public Vector3 WorldToViewportPoint(Vector3 p) { Vector3 s = WorldToScreenPoint(p); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
 	}
 
 	public class AudioListener : Behaviour { public static float volume = 1f; }
@@ -336,11 +313,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool loop, mute, playOnAwake = true;
+		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; PlayerLoop.Played.Add(clip); }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 		public void PlayOneShot(AudioClip c) { PlayerLoop.Played.Add(c); }
 		public void PlayOneShot(AudioClip c, float v) { PlayerLoop.Played.Add(c); }
 	}
@@ -383,5 +359,5 @@ namespace UnityEngine
 		public void Stop(bool withChildren) { isPlaying = false; }
 	}
 
-	public class Rigidbody : Component { public bool isKinematic; public Vector3 velocity; }
+	public class Rigidbody : Component { }
 }

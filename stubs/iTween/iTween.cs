@@ -6,7 +6,6 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeInOutCubic, easeInOutExpo, easeInOutBack, easeOutBack, easeInBack, spring, punch }
-	public enum LoopType { none, loop, pingPong }
 
 	public static Hashtable Hash(params object[] args)
 	{

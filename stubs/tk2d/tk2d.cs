@@ -26,7 +26,6 @@ public class tk2dTextMesh : MonoBehaviour
 	public string text = "";
 	public Vector3 scale = Vector3.one;
 	public Color color = Color.white;
-	public void Commit() { }
 }
 
 public class tk2dButton : MonoBehaviour
