@@ -95,7 +95,7 @@ public class BattleManager : MonoBehaviour {
 			return;
 		}
 		Vector3 from=chacterInbattlePare.transform.InverseTransformPoint(startpos.transform.position);
-		creat(ch,from.x,lane(from.y));
+		creat(ch,from.x,Random.Range(ymin,ymax));
 	}
 
 	/// <summary>
