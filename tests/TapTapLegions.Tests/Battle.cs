@@ -45,7 +45,7 @@ public static class Battle
 		return all[all.Length - 1];
 	}
 
-	public static readonly Chacter[] Army = { Chacter.Peasants, Chacter.Swordsmen, Chacter.Pikemen, Chacter.Archers, Chacter.Warlock };
+	public static readonly Chacter[] Army = { Chacter.Peasants, Chacter.Swordsmen, Chacter.Pikemen, Chacter.Archers, Chacter.Warlock, Chacter.Wizards };
 
 	// the whole scene: effects, the BattleManager with its prefabs, the stage with its battlefield, gates and waves,
 	// the deck of six card slots and the HUD

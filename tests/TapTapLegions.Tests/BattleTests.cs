@@ -127,6 +127,26 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void ArchersAndWizardsStrikeFromAfar()
+	{
+		Fight(2);
+		PlayerLoop.Run(1f);
+		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 500f, 1f);
+		enemy.transform.localPosition = new Vector3(14, 20, 15);
+		foreach (Chacter ch in new[] { Chacter.Archers, Chacter.Wizards })
+		{
+			CharacterBase shooter = Send(ch);
+			shooter.AttackDistance = 10f;
+			PlayerLoop.Run(0.1f);
+			float hp = enemy.HPValue;
+			shooter.anima.state.RaiseEvent(0, "aniAttack");
+			PlayerLoop.Run(0.6f);
+			Assert.Equal(hp - (shooter.AttackValue - enemy.defenseValue), enemy.HPValue, 3);
+		}
+		Host.NoErrors();
+	}
+
+	[Fact]
 	public void WarlockHealsAWoundedAlly()
 	{
 		Fight(2);
