@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 // What the battle scene ("gameSenseTEST") and its prefabs hold, built as the scene would hold them. The road runs
@@ -43,6 +44,25 @@ public static class Battle
 		BattleManager.CreatEnEmy(ch, atk, 0, hp, 0, 0, 0);
 		CharacterBase[] all = Object.FindObjectsOfType<CharacterBase>();
 		return all[all.Length - 1];
+	}
+
+	// a fresh game at that stage, in its battle scene
+	public static void Start(int level, int unlock)
+	{
+		Host.Fresh();
+		Host.Boot().Dispose();
+		Global.LevelNow = level;
+		Global.LevelUnlock = unlock;
+		Build();
+	}
+
+	// a tapped unit, put where the test needs it
+	public static CharacterBase Send(Chacter ch, float x)
+	{
+		BattleManager.battlemanager.CreatCharacater(ch);
+		CharacterBase cb = Object.FindObjectsOfType<CharacterBase>().Last();
+		cb.transform.localPosition = new Vector3(x, cb.transform.localPosition.y, cb.transform.localPosition.z);
+		return cb;
 	}
 
 	public static readonly Chacter[] Army = { Chacter.Peasants, Chacter.Swordsmen, Chacter.Pikemen, Chacter.Archers, Chacter.Warlock, Chacter.Wizards };

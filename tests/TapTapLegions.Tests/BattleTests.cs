@@ -7,11 +7,7 @@ public class BattleTests
 {
 	static void Fight(int level = 1)
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = level;
-		Global.LevelUnlock = level;
-		Battle.Build();
+		Battle.Start(level, level);
 	}
 
 	[Fact]
@@ -43,12 +39,8 @@ public class BattleTests
 	[Fact]
 	public void DeckDealsByOddsAndATapSendsTheUnit()
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = 2;
-		Global.LevelUnlock = 2;
+		Battle.Start(2, 2);
 		Global.ChoosenArmy = new List<string> { "Peasants", "None" };
-		Battle.Build();
 		PlayerLoop.Run(1f);
 		Assert.All(Battle.Deck.clickItems, s => Assert.True(s.thisChacter == Chacter.Peasants || s.thisChacter == Chacter.Card_Invalid));
 		BattleUI_ClickerItem slot = Battle.Deck.clickItems.First(s => s.thisChacter == Chacter.Peasants);
@@ -72,11 +64,8 @@ public class BattleTests
 	[Fact]
 	public void DeckLeavesOutAUnitPastItsCap()
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = 2;
+		Battle.Start(2, 2);
 		Global.ChoosenArmy = new List<string> { "Peasants", "Pikemen" };
-		Battle.Build();
 		Global.PikemenCount = 14;
 		PlayerLoop.Run(0.2f);
 		Assert.DoesNotContain(Battle.Deck.clickItems, s => s.thisChacter == Chacter.Pikemen);

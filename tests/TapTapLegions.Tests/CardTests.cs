@@ -6,11 +6,7 @@ public class CardTests
 {
 	static void Fight()
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = 2;
-		Global.LevelUnlock = 2;
-		Battle.Build();
+		Battle.Start(2, 2);
 		PlayerLoop.Run(1f);
 	}
 
@@ -34,14 +30,6 @@ public class CardTests
 		tip.goOnclick();
 		PlayerLoop.Run(2f);
 		Assert.False(Global.isUI);
-	}
-
-	static CharacterBase Send(Chacter ch, float x)
-	{
-		BattleManager.battlemanager.CreatCharacater(ch);
-		CharacterBase cb = Object.FindObjectsOfType<CharacterBase>().Last();
-		cb.transform.localPosition = new Vector3(x, cb.transform.localPosition.y, cb.transform.localPosition.z);
-		return cb;
 	}
 
 	[Fact]
@@ -77,7 +65,7 @@ public class CardTests
 		Global.Card_FrozenTime = 2;
 		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 100f, 1f);
 		enemy.transform.localPosition = new Vector3(38, 20, 15); // beside the gate: the bomb falls on one of them
-		CharacterBase peasant = Send(Chacter.Peasants, 20);
+		CharacterBase peasant = Battle.Send(Chacter.Peasants, 20);
 		PlayerLoop.Run(0.1f);
 		float hp = enemy.HPValue;
 		Play(Chacter.Card_Boom, "Card_Boom1");
@@ -109,7 +97,7 @@ public class CardTests
 		Fight();
 		Global.Card_BackupCount = 1;
 		Battle.Gates[0].transform.localPosition = new Vector3(100, 20, 15); // the gate stands beyond the card's reach
-		Send(Chacter.Swordsmen, 20);
+		Battle.Send(Chacter.Swordsmen, 20);
 		Play(Chacter.Card_Backup, "Card_Backup0");
 		PlayerLoop.Run(2.5f);
 		Assert.Equal(2, Object.FindObjectsOfType<CharacterBase>().Count(c => c.thisCharacater == Chacter.Swordsmen));

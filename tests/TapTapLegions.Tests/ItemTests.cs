@@ -8,14 +8,10 @@ public class ItemTests
 
 	static void Fight()
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = 60;
-		Global.LevelUnlock = 60;
+		Battle.Start(60, 60);
 		Global.CharactersSlot["Items"] = "0,0,0,0,0,0";
 		foreach (ItemsEnum it in new[] { ItemsEnum.ItemsGodsFinger, ItemsEnum.ItemsBugle, ItemsEnum.ItemsArrowVolley, ItemsEnum.ItemsSpartansouls, ItemsEnum.ItemsBoulder })
 			Global.AddItemsCount(it, 2);
-		Battle.Build();
 		PlayerLoop.Run(1f);
 		Battle.Gates[0].transform.localPosition = new Vector3(100, 20, 15); // the gate stands beyond the items' reach
 		BattleManager.battlemanager.CreatCharacater(Chacter.Peasants);

@@ -6,11 +6,7 @@ public class ResultTests
 {
 	static void Fight(int level, int unlock)
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = level;
-		Global.LevelUnlock = unlock;
-		Battle.Build();
+		Battle.Start(level, unlock);
 		PlayerLoop.Run(1f);
 	}
 

@@ -57,11 +57,7 @@ public class StoryBossTests
 
 	static CharacterBase Boss(Chacter ch, System.Type script, int level)
 	{
-		Host.Fresh();
-		Host.Boot().Dispose();
-		Global.LevelNow = level;
-		Global.LevelUnlock = level;
-		Battle.Build();
+		Battle.Start(level, level);
 		PlayerLoop.Run(1f);
 		Random.InitState(level);
 		GameObject prefab = Battle.Unit(ch, TeamEnum.C, 500f);
@@ -79,20 +75,12 @@ public class StoryBossTests
 		return Battle.Enemy(ch, 500f, 20f);
 	}
 
-	static CharacterBase Send(float x)
-	{
-		BattleManager.battlemanager.CreatCharacater(Chacter.Swordsmen);
-		CharacterBase cb = Object.FindObjectsOfType<CharacterBase>().Last();
-		cb.transform.localPosition = new Vector3(x, cb.transform.localPosition.y, cb.transform.localPosition.z);
-		return cb;
-	}
-
 	[Fact]
 	public void FirstBossRoarsStompsAndItsDeathOpensTheWay()
 	{
 		CharacterBase boss = Boss(Chacter.ENboss1, typeof(boss1), 16);
 		boss.transform.localPosition = new Vector3(30, 20, 15);
-		CharacterBase near = Send(29);
+		CharacterBase near = Battle.Send(Chacter.Swordsmen, 29);
 		PlayerLoop.Run(4.5f);
 		Assert.Contains(AudioSourceScript.Audiolib.ENboss1Sd[0], PlayerLoop.Played);
 		near.transform.position = boss.transform.position - new Vector3(1, 0, 0);
@@ -127,7 +115,7 @@ public class StoryBossTests
 	{
 		CharacterBase boss = Boss(Chacter.ENboss4, typeof(boss4), 30);
 		boss.transform.localPosition = new Vector3(30, 20, 15);
-		CharacterBase near = Send(25);
+		CharacterBase near = Battle.Send(Chacter.Swordsmen, 25);
 		PlayerLoop.Run(4.7f);
 		Assert.NotNull(Host.Find<EN6ShootBall>());
 		PlayerLoop.Run(1.5f);
@@ -160,7 +148,7 @@ public class StoryBossTests
 	public void FireBossSetsTheGroundAblaze()
 	{
 		CharacterBase boss = Boss(Chacter.ENboss6, typeof(ENBoss6), 50);
-		CharacterBase near = Send(20);
+		CharacterBase near = Battle.Send(Chacter.Swordsmen, 20);
 		for (int i = 0; i < 300 && Host.Find<Boss6fireGround>() == null; i++) PlayerLoop.Run(0.1f);
 		Boss6fireGround fire = Host.Find<Boss6fireGround>();
 		Assert.Equal(boss.AttackValue, fire.perattck);
