@@ -39,7 +39,6 @@ namespace UnityEngine
 		internal static void EndFrame() { down.Clear(); }
 		internal static void Reset() { queued.Clear(); down.Clear(); mousePosition = Vector3.zero; }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
-		public static bool GetKey(KeyCode k) { return down.Contains(k); }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && down.Contains(KeyCode.Mouse0); }
 		public static bool GetMouseButtonUp(int b) { return b == 0 && down.Contains(KeyCode.Mouse0); }
 		public static bool GetMouseButton(int b) { return b == 0 && down.Contains(KeyCode.Mouse0); }

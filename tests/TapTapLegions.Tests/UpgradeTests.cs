@@ -3,8 +3,6 @@ using Xunit;
 
 public class UpgradeTests
 {
-	static string Slot(Chacter c) { return Host.Slot(c); }
-
 	[Fact]
 	public void UpgradeScreenSwitchesTabsShowsCoinsAndGoesBack()
 	{
@@ -60,7 +58,7 @@ public class UpgradeTests
 			Assert.Equal("160", tit.useCoins.text);
 			tit.doUpgrade();
 			Assert.Equal("840", Global.GetItems10(ItemsEnum.bsc));
-			Assert.Equal("1,0,0,0,0,0", Slot(Chacter.Peasants));
+			Assert.Equal("1,0,0,0,0,0", Host.Slot(Chacter.Peasants));
 			Assert.Equal("8", row.ATKvalue.text);
 			PlayerLoop.Run(0.5f);
 			Assert.Null(Host.Find<UpgradeArmyTit>());
@@ -69,7 +67,7 @@ public class UpgradeTests
 			PlayerLoop.Run(0.5f);
 			Host.Find<UpgradeArmyTit>().doUpgrade();
 			Assert.Equal("540", Global.GetItems10(ItemsEnum.bsc));
-			Assert.Equal("1,1,0,0,0,0", Slot(Chacter.Peasants));
+			Assert.Equal("1,1,0,0,0,0", Host.Slot(Chacter.Peasants));
 			Assert.Equal("1", row.DEFvalue.text);
 			Host.NoErrors();
 		}
@@ -89,7 +87,7 @@ public class UpgradeTests
 			Host.Find<UpgradeArmyTit>().doUpgrade();
 			PlayerLoop.Run(0.5f);
 			Assert.Equal("100", Global.GetItems10(ItemsEnum.bsc));
-			Assert.Equal("0,0,0,0,0,0", Slot(Chacter.Peasants));
+			Assert.Equal("0,0,0,0,0,0", Host.Slot(Chacter.Peasants));
 			Host.Find<NoCoinsTit>().popShop();
 			PlayerLoop.Run(0.5f);
 			Assert.NotNull(Host.Find<shop>());
@@ -114,8 +112,8 @@ public class UpgradeTests
 				Host.Find<UpgradeArmyTit>().doUpgrade();
 				PlayerLoop.Run(0.5f);
 			}
-			Assert.Equal("0,0,1,0,0,0", Slot(Chacter.Camp));
-			Assert.Equal("1,0,0,0,0,0", Slot(Chacter.Card_Supply));
+			Assert.Equal("0,0,1,0,0,0", Host.Slot(Chacter.Camp));
+			Assert.Equal("1,0,0,0,0,0", Host.Slot(Chacter.Card_Supply));
 			Assert.Equal(10000 - 1000 - 1000, int.Parse(Global.GetItems10(ItemsEnum.bsc)));
 
 			main.ddodsetd();
@@ -126,7 +124,7 @@ public class UpgradeTests
 			Assert.Equal(Chacter.Card_Boom, tit.chacter);
 			int cost = (int)AttackValues.getData(Chacter.Card_Boom, 0).y;
 			tit.doUpgrade();
-			Assert.Equal("1,0,0,0,0,0", Slot(Chacter.Card_Boom));
+			Assert.Equal("1,0,0,0,0,0", Host.Slot(Chacter.Card_Boom));
 			Assert.Equal(8000 - cost, int.Parse(Global.GetItems10(ItemsEnum.bsc)));
 			Assert.Equal((int)AttackValues.getData(Chacter.Card_Boom, 1).x, Global.Card_BoomAttack);
 			Host.NoErrors();
