@@ -62,13 +62,22 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void DeckLeavesOutAUnitPastItsCap()
+	public void DeckLeavesOutAUnitPastItsCapUntilTheNextBattle()
 	{
-		Battle.Start(2, 2);
+		Battle.Start(2, 4);
 		Global.ChoosenArmy = new List<string> { "Peasants", "Pikemen" };
-		Global.PikemenCount = 14;
-		PlayerLoop.Run(0.2f);
+		PlayerLoop.Run(1f);
+		for (int i = 0; i < 14; i++) Battle.Send(Chacter.Pikemen, 10);
+		PlayerLoop.Run(0.1f);
+		Battle.Deck.getNewItems(true); // the deck's first deal, with 14 Pikemen on the field
 		Assert.DoesNotContain(Battle.Deck.clickItems, s => s.thisChacter == Chacter.Pikemen);
+		foreach (GameObject gate in Battle.Gates) gate.GetComponent<CharacterBase>().beAttack(500f, 0, Chacter.Peasants);
+
+		PlayerLoop.SceneBuilders["gameSenseTEST"] = () => Battle.Build();
+		Application.LoadLevel("gameSenseTEST");
+		Random.InitState(1);
+		PlayerLoop.Run(0.2f);
+		Assert.Contains(Battle.Deck.clickItems, s => s.thisChacter == Chacter.Pikemen);
 		Host.NoErrors();
 	}
 

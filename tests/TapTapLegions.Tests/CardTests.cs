@@ -61,16 +61,14 @@ public class CardTests
 		Fight();
 		Global.cardBombTeach = 2;
 		Global.cardTickTeach = 2;
-		Global.Card_BoomAttack = 40;
-		Global.Card_FrozenTime = 2;
-		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 100f, 1f);
+		CharacterBase enemy = Battle.Enemy(Chacter.ENA, 500f, 1f);
 		enemy.transform.localPosition = new Vector3(38, 20, 15); // beside the gate: the bomb falls on one of them
 		CharacterBase peasant = Battle.Send(Chacter.Peasants, 20);
 		PlayerLoop.Run(0.1f);
 		float hp = enemy.HPValue;
 		Play(Chacter.Card_Boom, "Card_Boom1");
 		PlayerLoop.Run(1.5f);
-		Assert.Equal(hp - 40f, enemy.HPValue, 3);
+		Assert.Equal(hp - 220f, enemy.HPValue, 3); // the Boom card's first level, from the save
 		Assert.Equal(1, Global.bombs);
 
 		Play(Chacter.Card_Trick, "Card_Trick1");
@@ -82,6 +80,8 @@ public class CardTests
 		Assert.False(peasant.isFreeZe);
 		Assert.NotNull(Host.Find<iceBlockBase>());
 		PlayerLoop.Run(2.5f);
+		Assert.True(enemy.isFreeZe);
+		PlayerLoop.Run(1f);
 		Assert.False(enemy.isFreeZe);
 
 		Play(Chacter.Card_Frozen, "Card_Frozen0");
@@ -95,7 +95,6 @@ public class CardTests
 	public void BackupCopiesAUnitAndArmageddonStrikesTheField()
 	{
 		Fight();
-		Global.Card_BackupCount = 1;
 		Battle.Gates[0].transform.localPosition = new Vector3(100, 20, 15); // the gate stands beyond the card's reach
 		Battle.Send(Chacter.Swordsmen, 20);
 		Play(Chacter.Card_Backup, "Card_Backup0");

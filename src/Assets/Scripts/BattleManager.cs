@@ -57,7 +57,8 @@ public class BattleManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// readies the battle: the clock, the points and the score with their hashes, the card supply time the camp upgrade buys
+	/// readies the battle: the clock, the points and the score with their hashes, the card supply time the camp upgrade buys,
+	/// the cards' strengths at their saved levels, and no units on the field
 	/// </summary>
 	public static void initBattle(){
 		Global.timeKeeper=0;
@@ -66,10 +67,18 @@ public class BattleManager : MonoBehaviour {
 		Global.MaxNumT=Global.Items_getMd5(Global.MaxNum.ToString(),Global.LevelNow.ToString());
 		score=0;
 		scoreSig=Global.Items_getMd5(score.ToString(),Global.LevelNow.ToString()+"sc");
-		string[] supply=Global.CharactersSlot[Chacter.Card_Supply.ToString()].Split(',');
-		Global.lockTime=AttackValues.getData(Chacter.Card_Supply,int.Parse(supply[0])).x;
-		string[] coins=Global.CharactersSlot[Chacter.Coins.ToString()].Split(',');
-		Global.Coinsper=(int)AttackValues.getData(Chacter.Coins,int.Parse(coins[0])).x;
+		Global.lockTime=savedData(Chacter.Card_Supply).x;
+		Global.Coinsper=(int)savedData(Chacter.Coins).x;
+		Global.Card_BoomAttack=(int)savedData(Chacter.Card_Boom).x;
+		Global.Card_BackupCount=(int)savedData(Chacter.Card_Backup).x;
+		Global.Card_FrozenTime=(int)savedData(Chacter.Card_Frozen).x;
+		Global.PikemenCount=Global.WarlockCount=Global.FeudalKnightsCount=Global.RoyalGuardsCount=0;
+		Global.WizardsCount=Global.RoyalKnightsCount=Global.EagleWarriorCount=0;
+	}
+
+	// the stat table's row at the level the save holds for that unit or card
+	static Vector3 savedData(Chacter ch){
+		return AttackValues.getData(ch,int.Parse(Global.CharactersSlot[ch.ToString()].Split(',')[0]));
 	}
 
 	static float lane(float y){
