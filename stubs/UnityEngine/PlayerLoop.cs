@@ -372,12 +372,11 @@ namespace UnityEngine
 
 		static void CopyFields(object from, object to, Dictionary<object, object> map)
 		{
-			bool engine = from.GetType().Assembly == typeof(Object).Assembly;
 			foreach (FieldInfo f in Fields(from.GetType()))
 			{
 				if (!Serialized(f)) continue;
 				object v = f.GetValue(from);
-				if (!engine && v != null && !SerializableValue(v)) continue;
+				if (v != null && !SerializableValue(v)) continue; // runtime state: the copy makes its own
 				f.SetValue(to, Remap(v, map));
 			}
 		}

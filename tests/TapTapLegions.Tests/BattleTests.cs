@@ -100,6 +100,13 @@ public class BattleTests
 		Assert.Equal(CStates.Attack, peasant._CharecterStates);
 		Assert.Equal(CStates.Attack, enemy._CharecterStates);
 		Assert.True(enemy.transform.position.x - peasant.transform.position.x < 4f);
+		CharacterBase behind = Battle.Send(Chacter.Peasants, -30); // a second one of the kind, nothing in its reach
+		PlayerLoop.Run(0.1f);
+		Assert.NotEqual(peasant.anima.AnimationName, behind.anima.AnimationName);
+		float whole = enemy.HPValue;
+		behind.anima.state.RaiseEvent(0, "aniAttack");
+		Assert.Equal(whole, enemy.HPValue);
+		PlayerLoop.Run(0.1f); // its swing's sound is over
 
 		AudioClip[] hit = AudioSourceScript.Audiolib.PeasantsHitSd;
 		int hitSounds = PlayerLoop.Played.Count(c => c == hit[0] || c == hit[1]);
