@@ -49,6 +49,37 @@ public class ResultTests
 	}
 
 	[Fact]
+	public void LeavingAStartedBattleAfterTheStartingLevelsCostsALife()
+	{
+		Fight(12, 12);
+		ZhanTingUI bar = Host.Build("ZhanTingUI", typeof(ZhanTingUI)).GetComponent<ZhanTingUI>();
+		PlayerLoop.Run(0.1f);
+		bar.clicked();
+		PlayerLoop.Run(0.5f);
+		Host.Find<pausedUI>().Back();
+		PlayerLoop.Run(0.5f);
+		Host.Find<LostHeartTit>().close();
+		PlayerLoop.Run(0.5f);
+		Assert.Null(Host.Find<LostHeartTit>());
+		Assert.NotNull(Host.Find<pausedUI>());
+		Assert.True(pausedUI.ispaused && Time.timeScale < 0.001f);
+		Assert.Null(Host.Find<loadingCamera>());
+
+		Host.Find<pausedUI>().Back();
+		PlayerLoop.Run(0.5f);
+		Host.Find<LostHeartTit>().doOK();
+		Assert.Equal("7", Global.GetItems10(ItemsEnum.Life));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("maps", loadingCamera.nextSense);
+		Assert.NotNull(Host.Find<loadingCamera>());
+		Assert.Contains("FailLevel 12", Umeng.GA.Reports);
+		PlayerLoop.Run(0.5f);
+		Assert.False(pausedUI.ispaused);
+		Assert.Null(Host.Find<LostHeartTit>());
+		Host.NoErrors();
+	}
+
+	[Fact]
 	public void WinningAFirstClearPaysSavesAndPostsTheStage()
 	{
 		Fight(2, 2);

@@ -122,7 +122,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void EscapeOpensTheExitDialog()
+	public void EscapeOpensOneExitDialogThatQuitsOrGoesBack()
 	{
 		Host.Fresh();
 		using (Host.Boot())
@@ -131,7 +131,20 @@ public class ShopTests
 			PlayerLoop.Run(0.1f);
 			PlayerLoop.PressKey(KeyCode.Escape);
 			PlayerLoop.Run(0.1f);
-			Assert.NotNull(GameObject.Find("ExitUI(Clone)"));
+			PlayerLoop.PressKey(KeyCode.Escape);
+			PlayerLoop.Run(0.5f);
+			ExitUI exit = Object.FindObjectsOfType<ExitUI>().Single();
+			Assert.Equal(Vector3.one, exit.container.transform.localScale);
+			exit.close();
+			PlayerLoop.Run(0.5f);
+			Assert.True(exit == null);
+			Assert.DoesNotContain("Application.Quit", PlayerLoop.Log);
+
+			PlayerLoop.PressKey(KeyCode.Escape);
+			PlayerLoop.Run(0.5f);
+			Host.Find<ExitUI>().doOK();
+			Assert.Contains("Application.Quit", PlayerLoop.Log);
+			Host.NoErrors();
 		}
 	}
 
