@@ -136,7 +136,7 @@ public static class Battle
 		for (int i = 0; i < gates; i++)
 		{
 			GameObject gate = PlayerLoop.NewInactive("Egate", typeof(BoxCollider), typeof(CharacterBase));
-			Body(gate, Chacter.EGate, TeamEnum.Z, 100f);
+			Body(gate, Chacter.EGate, TeamEnum.Z, 400f); // a Boom card (220) leaves it standing
 			Placeholders.Fill(gate);
 			gate.transform.parent = Units.transform;
 			gate.transform.localPosition = new Vector3(40 + 40 * i, 20, 15);
