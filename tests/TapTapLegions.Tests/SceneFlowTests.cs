@@ -64,6 +64,34 @@ public class SceneFlowTests
 	}
 
 	[Fact]
+	public void CardAClearedStageBroughtUnlocksOnceOnTheWayToTheMap()
+	{
+		Battle.Start(2, 2);
+		Host.LoadingScene();
+		Scenes.StageData();
+		Global.CharactersSlot[Chacter.Archers.ToString()] = "0,0,0,0,0,0";
+		PlayerLoop.Run(1f);
+		foreach (GameObject gate in Battle.Gates) gate.GetComponent<CharacterBase>().beAttack(500f, 0, Chacter.Peasants);
+		PlayerLoop.Run(12f);
+		Host.Find<waveDonetit>().gomap();
+		PlayerLoop.Run(4f);
+		UnlockCardTit card = Host.Find<UnlockCardTit>();
+		Assert.Equal(Chacter.Card_Glod, card.thischacter);
+		Assert.Equal("0,0,0,0,0,0", Host.Slot(Chacter.Card_Glod));
+		card.close();
+		PlayerLoop.Run(0.5f);
+		Assert.Equal("maps", Application.loadedLevelName);
+
+		Object.Instantiate(Resources.Load("loadingCamera"));
+		PlayerLoop.Run(4f);
+		Assert.Null(Host.Find<UnlockCardTit>());
+		Assert.Equal("maps", Application.loadedLevelName);
+		Scenes.Upgrade().ddodsetd();
+		Assert.NotNull(GameObject.Find("Card_Glod")); // its row shows
+		Host.NoErrors();
+	}
+
+	[Fact]
 	public void UnlockedItemComesWithFiveOfIt()
 	{
 		Host.Fresh();

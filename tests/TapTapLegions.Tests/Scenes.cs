@@ -17,14 +17,15 @@ public static class Scenes
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
-	// the stages' limits as the map scene's stagesData holds them: Stage N lets N+2 units in (7 at most) and leaves 10% unfilled
+	// the stages' limits as the map scene's stagesData holds them: Stage N lets N+2 units in (7 at most) and leaves 10% unfilled;
+	// the Gold card comes from Stage 2 on, Boom from Stage 4
 	public static void StageData()
 	{
 		Global.canfill.Clear();
 		GameObject go = PlayerLoop.NewInactive("stagesData", typeof(stagesData));
 		stagesData data = go.GetComponent<stagesData>();
 		for (int i = 1; i <= 64; i++)
-			data.sts.myList.Add(new stagesData.stagesClass { name = "Stage" + i, CanfillRate = 10, MaxChacter = Math.Min(i + 2, 7), Card_Invalid = true, Card_Boom = i > 3 });
+			data.sts.myList.Add(new stagesData.stagesClass { name = "Stage" + i, CanfillRate = 10, MaxChacter = Math.Min(i + 2, 7), Card_Invalid = true, Card_Glod = i > 1, Card_Boom = i > 3 });
 		go.SetActive(true);
 	}
 
@@ -143,9 +144,12 @@ public static class Scenes
 		}
 		ItemItems item = Part<ItemItems>(m.itemContainer, "ItemsGodsFinger");
 		item.unlockcontent = AddButtons(Part(item.gameObject, "unlockcontent"), "AddBtn");
-		cardsItems card = Part<cardsItems>(m.cardsContainer, "Card_Boom");
-		card.chacter = Chacter.Card_Boom;
-		card.addBtn = Part(card.gameObject, "addBtn", typeof(UISprite));
+		foreach (Chacter c in new[] { Chacter.Card_Boom, Chacter.Card_Glod })
+		{
+			cardsItems card = Part<cardsItems>(m.cardsContainer, c.ToString());
+			card.chacter = c;
+			card.addBtn = Part(card.gameObject, "addBtn", typeof(UISprite));
+		}
 		Placeholders.Fill(root);
 
 		GameObject b = PlayerLoop.NewInactive("upgradeBuild", typeof(upgradeBuild));
