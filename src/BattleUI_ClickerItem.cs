@@ -191,7 +191,7 @@ public class BattleUI_ClickerItem : MonoBehaviour {
                         NGUITools.PlaySound(AudioSourceScript.Audiolib.Card_Hourglass0);
                     } else {
                         uisTep.spriteName = "Card_Hourglass1Ico";
-                        uis2.spriteName = "Card_Hourglass0Ico";
+                        uis2.spriteName = "Card_Hourglass1Ico";
                         NGUITools.PlaySound(AudioSourceScript.Audiolib.Card_Hourglass1);
                         if (Global.cardloudouTeach < 2) {
                             GameObject teachCardgo = (GameObject)Instantiate(Resources.Load("teach/teachCard"));

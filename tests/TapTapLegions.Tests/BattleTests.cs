@@ -14,9 +14,11 @@ public class BattleTests
 	public void StageSetUpReadiesTheBattle()
 	{
 		Fight();
+		Battle.Stage.battles.name = "Battle4";
 		PlayerLoop.Run(0.2f);
 		Assert.Equal(new List<string> { "Peasants", "Swordsmen", "Pikemen", "Card_Invalid" }, Global.ChoosenArmy);
 		Assert.Same(Object.FindObjectOfType<BattleScript>(), BattleManager.battleNow);
+		Assert.Equal(6.5f, BattleManager.battleNow.transform.localPosition.y);
 		Assert.Equal(2, BattleManager.battleNow.Waves.Count);
 		Assert.True(Battle.Waves[0].activeSelf);
 		Assert.False(Battle.Waves[1].activeSelf);
@@ -170,9 +172,31 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AVampireTurnsAUnitThatStillCountsOnce()
+	{
+		Fight(2);
+		PlayerLoop.Run(1f);
+		BattleManager.AllChacters["ENH"] = Battle.Unit(Chacter.ENH, TeamEnum.C);
+		CharacterBase pikeman = Battle.Send(Chacter.Pikemen, 20);
+		CharacterBase vampire = Battle.Enemy(Chacter.ENH, 500f, 1f);
+		vampire.transform.localPosition = new Vector3(21, 20, 15);
+		vampire.critical = 100f;
+		PlayerLoop.Run(0.1f);
+		Assert.Equal(1, Global.PikemenCount);
+		vampire.anima.state.RaiseEvent(0, "aniAttack");
+		PlayerLoop.Run(2.1f);
+		Assert.Equal(TeamEnum.C, pikeman.thisTeam);
+		Assert.Equal(1, Global.PikemenCount);
+		Host.NoErrors();
+	}
+
+	[Fact]
 	public void WaveMarkersBringEnemiesAtTheGate()
 	{
 		Fight(2);
+		CharacterBase prefab = BattleManager.AllChacters["ENB"].GetComponent<CharacterBase>();
+		prefab.defenseValue = 2f;
+		prefab.critical = 30f;
 		ChacterInEditor marker = Battle.Marker(0, Chacter.ENB, 0f, 33f);
 		Battle.Waves[0].transform.position = new Vector3(3, 0, 0);
 		PlayerLoop.Run(0.6f);
@@ -183,6 +207,8 @@ public class BattleTests
 		Assert.Equal(TeamEnum.C, enb.thisTeam);
 		Assert.Equal(40f, enb.transform.localPosition.x);
 		Assert.InRange(enb.HPValueBase, 33f * 1.05f, 33f * 1.08f);
+		Assert.Equal(2f, enb.defenseValue);
+		Assert.Equal(30f, enb.critical);
 		Host.NoErrors();
 	}
 

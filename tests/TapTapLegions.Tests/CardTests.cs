@@ -79,15 +79,35 @@ public class CardTests
 		Assert.True(enemy.isFreeZe);
 		Assert.False(peasant.isFreeZe);
 		Assert.NotNull(Host.Find<iceBlockBase>());
+		enemy.HPValue = 0; // killed in the ice: it falls, and counts, once the ice breaks
+		int score = BattleManager.score;
 		PlayerLoop.Run(2.5f);
 		Assert.True(enemy.isFreeZe);
+		Assert.Equal(score, BattleManager.score);
 		PlayerLoop.Run(1f);
 		Assert.False(enemy.isFreeZe);
+		Assert.True(enemy.isdeath);
+		Assert.Equal(score + 100, BattleManager.score);
 
 		Play(Chacter.Card_Frozen, "Card_Frozen0");
 		Assert.True(peasant.isFreeZe);
 		DismissTip(Chacter.Card_Frozen);
 		Assert.Equal(2, Global.frozen);
+		Host.NoErrors();
+	}
+
+	[Fact]
+	public void BoomWithNothingInSightHitsWhereItLandsOnTheLane()
+	{
+		Fight();
+		Global.cardBombTeach = 2;
+		Battle.Units.transform.position = new Vector3(100, 0, 0);
+		CharacterBase[] row = Enumerable.Range(0, 6).Select(i => Battle.Enemy(Chacter.ENA, 5000f, 1f)).ToArray();
+		for (int i = 0; i < row.Length; i++) row[i].transform.localPosition = new Vector3(9 + 5 * i, 20, 15);
+		PlayerLoop.Run(0.1f);
+		Play(Chacter.Card_Boom, "Card_Boom1");
+		PlayerLoop.Run(1.5f);
+		Assert.Contains(row, e => e.HPValue < e.HPValueBase - 200f);
 		Host.NoErrors();
 	}
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -53,7 +54,17 @@ public class ItemTests
 		UIItems arrows = Battle.Item(ItemsEnum.ItemsArrowVolley);
 		PlayerLoop.Run(0.1f);
 		arrows.OClick();
-		PlayerLoop.Run(6f);
+		Dictionary<arrowItemsScript, Vector3> from = new Dictionary<arrowItemsScript, Vector3>();
+		for (int i = 0; i < 300; i++)
+		{
+			PlayerLoop.Run(0.02f);
+			foreach (arrowItemsScript a in Object.FindObjectsOfType<arrowItemsScript>().Where(a => a.name == "arrow(Clone)"))
+			{
+				if (!from.ContainsKey(a)) from[a] = a.transform.position;
+				else if ((a.transform.position - from[a]).magnitude > 1f) Assert.InRange(Vector3.Angle(a.transform.rotation * Vector3.down, a.transform.position - from[a]), 0f, 1f);
+			}
+		}
+		Assert.Equal(10, from.Count);
 		Assert.True(enemy.HPValue < hp);
 		Assert.Equal(0, (hp - enemy.HPValue) % 100f, 3);
 		Assert.Equal("1", Global.GetItems10(ItemsEnum.ItemsArrowVolley));

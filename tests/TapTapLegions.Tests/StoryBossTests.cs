@@ -83,6 +83,8 @@ public class StoryBossTests
 		CharacterBase near = Battle.Send(Chacter.Swordsmen, 29);
 		PlayerLoop.Run(4.5f);
 		Assert.Contains(AudioSourceScript.Audiolib.ENboss1Sd[0], PlayerLoop.Played);
+		PlayerLoop.Run(0.2f);
+		Assert.Equal(-0.3f, boss.GetComponent<boss1>().mouth.transform.localPosition.x, 3);
 		near.transform.position = boss.transform.position - new Vector3(1, 0, 0);
 		float hp = near.HPValue;
 		boss.anima.state.RaiseEvent(0, "aniAttack", 1);

@@ -113,11 +113,11 @@ public class BattleManager : MonoBehaviour {
 	public static void CreatEnEmy(Chacter ch,float atk,float def,float hp,float spd,float cri,float y){
 		CharacterBase cb=creat(ch,battleNow.EgatePos[0].x,lane(y)).GetComponent<CharacterBase>();
 		cb.AttackValue=pick(atk,AttackValues.getData(ch,0).x,cb.AttackValue);
-		cb.defenseValue=def;
+		cb.defenseValue=pick(def,DefenseValues.getData(ch,0).x,cb.defenseValue);
 		cb.HPValue=pick(hp,HPValues.getData(ch,0).x,cb.HPValue);
 		cb.HPValueBase=cb.HPValue;
 		cb.speed=pick(spd,SpeedValues.getData(ch,0).x,cb.speed);
-		cb.critical=cri;
+		cb.critical=pick(cri,CRIValues.getData(ch,0).x,cb.critical);
 	}
 
 	static float pick(float given,float table,float prefab){

@@ -183,6 +183,11 @@ public class CharacterBase : MonoBehaviour
 
 
 
+        // only the player's units are counted, once: a unit that ENH turns is not counted again
+        if (mlayer != 10)
+        {
+            return;
+        }
         //兵种统计
         if (thisCharacater == Chacter.FeudalKnights)////封建骑士
         {
@@ -602,7 +607,7 @@ public class CharacterBase : MonoBehaviour
         float pntx = Random.Range(-0.2f, 0.2f);
         float pnty = Random.Range(-0.2f, 0.2f);
 
-        transform.localPosition = new Vector3(originPos.x - pntx, originPos.y - pnty, transform.position.z);
+        transform.localPosition = new Vector3(originPos.x - pntx, originPos.y - pnty, transform.localPosition.z);
         yield return new WaitForSeconds(0.05f);
         transform.localPosition = originPos;
         
@@ -1075,6 +1080,11 @@ public class CharacterBase : MonoBehaviour
                     Global.EagleWarriorCount--; 
                 }
 
+            }
+            // killed in the ice: it falls, and counts, once the ice breaks (doFreeZe)
+            if (isFreeZe)
+            {
+                return false;
             }
             bloodSlot.gameObject.SetActive(false);
             bloodShowtime = 10;

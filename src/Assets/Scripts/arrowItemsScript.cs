@@ -12,7 +12,7 @@ public class arrowItemsScript : MonoBehaviour {
 		ds=target;
 		Vector3 StackPos=transform.position;
 		Vector3 targetPos=target.transform.position;
-		transform.rotation=Quaternion.Euler(new Vector3(0,0,0f-(90f-Vector3.Angle(StackPos,targetPos))));
+		transform.rotation=Quaternion.Euler(new Vector3(0,0,0f-(90f-Vector3.Angle(Vector3.left,targetPos-StackPos))));
 		LeanTween.move(gameObject,target.transform.position,.78f).setEase(LeanTweenType.easeInCubic).setOnComplete(comd);
 	}
 	public void goattack(){
@@ -24,7 +24,7 @@ public class arrowItemsScript : MonoBehaviour {
 		Vector3 StackPos=transform.localPosition;
 		Vector3 targetPos=new Vector3(bordW,h,z);
 
-		transform.rotation=Quaternion.Euler(new Vector3(0,0,0f-(90f-Vector3.Angle(StackPos,targetPos))));
+		transform.rotation=Quaternion.Euler(new Vector3(0,0,0f-(90f-Vector3.Angle(Vector3.left,targetPos-StackPos))));
 		LeanTween.moveLocal(gameObject,targetPos,.78f).setEase(LeanTweenType.easeInCubic).setOnComplete(comd);
 	}
 	IEnumerator arrowd(){

@@ -91,7 +91,7 @@ public class stage1 : MonoBehaviour {
         Global.isTimerGame = isTimerGame;
         GameObject gm = Instantiate(battles) as GameObject;
         gm.transform.parent = this.transform.parent;
-        if (gm.name == "Battle4")
+        if (battles.name == "Battle4")
         {
             gm.transform.localPosition = new Vector3(19f, 6.5f, 0f);
         }

@@ -63,6 +63,7 @@ public class Boulder : MonoBehaviour {
 				
 				iTween.ShakePosition(BattleManager.battleNow.gameObject, new Vector3(0.5f,0.5f, 0.0f), 1.0f);
 				Destroy(this.gameObject);
+				break;
 			}		
 			else
 			{
@@ -73,6 +74,7 @@ public class Boulder : MonoBehaviour {
 				}
 				Destroy(ttwsd, 3.0f);
 				Destroy(this.gameObject);
+				break;
 			}
 
 		}	

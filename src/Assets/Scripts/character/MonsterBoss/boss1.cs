@@ -17,7 +17,7 @@ public class boss1 : MonoBehaviour {
 
 
 		}
-		mouthY = mouth.transform.localPosition.y;
+		mouthY = mouth.transform.localPosition.x;
 		StartCoroutine(stt());
 		StartCoroutine (ramhaojiao());
 	}

@@ -115,8 +115,9 @@ public class UIItems : MonoBehaviour {
 		Dictionary<int,int> tobj = new Dictionary<int, int>();
 		if (suiji.Length > 0) {
 			for (int i = 0; i < 10; i++) {
-				if(suiji[Random.Range(0,suiji.Length)]!=null){
-					GameObject gs = suiji[Random.Range (0, suiji.Length)].gameObject;
+				int pick = Random.Range (0, suiji.Length);
+				if(suiji[pick]!=null){
+					GameObject gs = suiji[pick].gameObject;
 					if(!tobj.ContainsKey(gs.GetInstanceID()))tobj[gs.GetInstanceID()]=0;
 					if(tobj[gs.GetInstanceID()]>=3){
 						GameObject arrow =(GameObject) Instantiate (heart, new Vector3 (7.24f, 40.0f, gs.transform.position.z), Quaternion.identity);

@@ -11,6 +11,7 @@ public class boomboom : MonoBehaviour {
 	public AudioClip[] boomFall ;
 	CharacterBase targtAttack;
 	bool S = true ;
+	bool isLocalTat ;
 	void Start () {
 		LeanTween.rotateAround (boom, Vector3.forward, 360, 1f).setLoopClamp ();
 	}
@@ -19,6 +20,7 @@ public class boomboom : MonoBehaviour {
 		boomIco.gameObject.SetActive(true);
 		S = attackS ;
 		 tat = targetVe3 ;
+		isLocalTat = isLocal ;
 		if(isLocal){
 			this.transform.parent = BattleManager.chacterInbattlePare.transform ;
 			LeanTween.moveLocalX(this.gameObject , targetVe3.x , 1 ) ;
@@ -54,6 +56,9 @@ public class boomboom : MonoBehaviour {
 
 
 		float maxATK = Global.Card_BoomAttack ;
+		if(isLocalTat){
+			tat = BattleManager.chacterInbattlePare.transform.TransformPoint(tat) ;
+		}
 
 		if(S){
 					Collider[] cc = Physics.OverlapSphere (tat , 6, (1 << 10) | (1 << 12));
