@@ -13,17 +13,18 @@ public class LTDescr
 	internal Action<float> apply;
 	internal Action onComplete;
 	internal LeanTweenType loopType = LeanTweenType.once;
-	internal bool cancelled, begun;
+	internal bool cancelled, begun, ignoreTimeScale;
 
 	public LTDescr setEase(LeanTweenType ease) { return this; }
 	public LTDescr setOnComplete(Action a) { onComplete = a; return this; }
 	public LTDescr setLoopType(LeanTweenType t) { loopType = t; return this; }
 	public LTDescr setLoopClamp() { loopType = LeanTweenType.clamp; return this; }
+	public LTDescr setIgnoreTimeScale(bool ignore) { ignoreTimeScale = ignore; return this; }
 
 	internal bool Tick()
 	{
 		if (cancelled || target == null) return false;
-		passed += Time.deltaTime;
+		passed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
 		if (passed < delay) return true;
 		if (!begun) { begun = true; if (start != null) start(); }
 		float t = time <= 0f ? 1f : (passed - delay) / time;

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using Newtonsoft.Json.Linq;
 using SteamWebApi;
 using UnityEngine;
 using Xunit;
@@ -29,21 +32,40 @@ public class BootTests
 	public void NextStartReadsTheSaveAndResetsATamperedCount()
 	{
 		Host.Fresh();
-		using (Host.Boot())
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("ko-KR"); // the install date is written in one locale, read in another
+		try
 		{
-			string uuid = Global.UUID;
-			ES2.Save(7, Host.Save("LevelNow"));
-			Dictionary<string, string> items = ES2.LoadDictionary<string, string>(Host.Save("ItemsC"));
-			items["Life"] = (int.Parse(items["Life"]) - int.Parse(items["LifeN"]) / 2).ToString();
-			ES2.Save(items, Host.Save("ItemsC"));
-			Global.LevelNow = 0;
+			using (Host.Boot())
+			{
+				string uuid = Global.UUID;
+				ES2.Save(7, Host.Save("LevelNow"));
+				Dictionary<string, string> items = ES2.LoadDictionary<string, string>(Host.Save("ItemsC"));
+				items["Life"] = (int.Parse(items["Life"]) - int.Parse(items["LifeN"]) / 2).ToString();
+				ES2.Save(items, Host.Save("ItemsC"));
+				Global.LevelNow = 0;
+				// a save from before the tags isRec and usesig10
+				string file = Path.Combine(Application.persistentDataPath, "Global.png");
+				JObject save = JObject.Parse(File.ReadAllText(file));
+				save.Remove("isRec");
+				File.WriteAllText(file, save.ToString());
+				File.Delete(Path.Combine(Application.persistentDataPath, "usesig10"));
 
-			Host.Restart();
-			Host.Boot().Dispose();
-			Assert.Equal(uuid, Global.UUID);
-			Assert.Equal(7, Global.LevelNow);
-			Assert.Equal("0", Global.GetItems10(ItemsEnum.Life));
-			Assert.Equal("8", Global.GetItems10(ItemsEnum.LifeMax));
+				CultureInfo.CurrentCulture = new CultureInfo("en-US");
+				Host.Restart();
+				Host.Boot().Dispose();
+				Assert.Equal(uuid, Global.UUID);
+				Assert.Equal(7, Global.LevelNow);
+				Assert.Equal("0", Global.GetItems10(ItemsEnum.Life));
+				Assert.Equal("8", Global.GetItems10(ItemsEnum.LifeMax));
+				Assert.Equal(System.DateTime.Now.Date, Global.installDate);
+				Assert.NotNull(indexScript.cam);
+				Host.NoErrors();
+			}
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
 		}
 	}
 

@@ -185,6 +185,7 @@ public class MapTests
 			GameObject.Find("LVdian2").GetComponent<LVdian>().clicked();
 			PlayerLoop.Run(1.5f);
 			Assert.Null(Host.Find<teach2>());
+			Assert.True(t2.hand == null);
 			teach30 t30 = Host.Find<teach30>();
 			Assert.Equal("ItemsCnt4", t30.hand.transform.parent.name);
 			ItemsCnt archers = GameObject.Find("ItemsCnt4").GetComponent<ItemsCnt>();

@@ -29,7 +29,7 @@ public class ExitUI : MonoBehaviour {
 		uic.enabled = true;
 		uic.GetComponent<Camera> ().depth = max + 1;
 		//the game may be paused behind it: the animation takes 0.2s of real time
-		LeanTween.scale(container.gameObject, new Vector3(1, 1, 1), 0.2f*Time.timeScale).setEase(LeanTweenType.easeOutBack);
+		LeanTween.scale(container.gameObject, new Vector3(1, 1, 1), 0.2f).setEase(LeanTweenType.easeOutBack).setIgnoreTimeScale(true);
 		NGUITools.PlaySound(Global.ADO_menuERR);
 	}
 
@@ -51,7 +51,7 @@ public class ExitUI : MonoBehaviour {
 	}
 
 	protected void closeTit(){
-		LeanTween.scale(container.gameObject, new Vector3(0, 0, 1), 0.2f*Time.timeScale).setEase(LeanTweenType.easeInBack)
+		LeanTween.scale(container.gameObject, new Vector3(0, 0, 1), 0.2f).setEase(LeanTweenType.easeInBack).setIgnoreTimeScale(true)
 			.setOnComplete (Behitdone);
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using LitJson;
 using UnityEngine;
@@ -107,7 +108,7 @@ public class IndexGreatUUID : MonoBehaviour
 			DateTime date = DateTime.Now.Date;
 			string uuid = Guid.NewGuid().ToString();
 			PlayerPrefs.SetString("UUID", uuid);
-			PlayerPrefs.SetString("installDate", date.ToString());
+			PlayerPrefs.SetString("installDate", date.ToString(CultureInfo.InvariantCulture));
 			Global.UUID = uuid;
 			Global.installDate = date;
 			this.initPlayer();
@@ -115,7 +116,7 @@ public class IndexGreatUUID : MonoBehaviour
 		else
 		{
 			Global.UUID = PlayerPrefs.GetString("UUID");
-			Global.installDate = Convert.ToDateTime(PlayerPrefs.GetString("installDate"));
+			DateTime.TryParse(PlayerPrefs.GetString("installDate"), CultureInfo.InvariantCulture, DateTimeStyles.None, out Global.installDate);
 			this.readSlot();
 		}
 		indexScript.cam = ((GameObject)Instantiate(indexz)).GetComponent<tk2dCamera>();
@@ -146,14 +147,14 @@ public class IndexGreatUUID : MonoBehaviour
 			Global.LevelNow = ES2.Load<int>("Global.png?tag=LevelNow" + jiamistr);
 			Global.LevelUnlock = ES2.Load<int>("Global.png?tag=LevelUnlock" + jiamistr);
 			Global.stars = ES2.LoadDictionary<string, string>("logo.gif?tag=stars" + jiamistr);
-			Global.SoundEff = ES2.Load<bool>("Global.png?tag=SoundEff" + jiamistr);
-			Global.MusicEff = ES2.Load<bool>("Global.png?tag=MusicEff" + jiamistr);
+			Global.SoundEff = load("Global.png?tag=SoundEff" + jiamistr, true);
+			Global.MusicEff = load("Global.png?tag=MusicEff" + jiamistr, true);
 			Global.isShowBan = ES2.Load<bool>("Global.png?tag=isShowBan" + jiamistr);
 
 			Global.ItemsC = ES2.LoadDictionary<string, string>("Global.png?tag=ItemsC" + jiamistr);
-			Global.isReg = ES2.Load<bool>("Global.png?tag=isReg" + jiamistr);
-			Global.lastUid = ES2.Load<string>("Global.png?tag=lastUid" + jiamistr);
-			Global.isRec = ES2.Load<bool>("Global.png?tag=isRec" + jiamistr);
+			Global.isReg = load("Global.png?tag=isReg" + jiamistr, false);
+			Global.lastUid = load("Global.png?tag=lastUid" + jiamistr, string.Empty);
+			Global.isRec = load("Global.png?tag=isRec" + jiamistr, false);
 			Global.ItemsT[ItemsEnum.ItemsGodsFinger.ToString()] = Global.Items_getMd5(Global.ItemsC[ItemsEnum.ItemsGodsFinger.ToString()], Global.ItemsC[ItemsEnum.ItemsGodsFinger.ToString() + "N"]);
 			Global.ItemsT[ItemsEnum.ItemsArrowVolley.ToString()] = Global.Items_getMd5(Global.ItemsC[ItemsEnum.ItemsArrowVolley.ToString()], Global.ItemsC[ItemsEnum.ItemsArrowVolley.ToString() + "N"]);
 			Global.ItemsT[ItemsEnum.ItemsBugle.ToString()] = Global.Items_getMd5(Global.ItemsC[ItemsEnum.ItemsBugle.ToString()], Global.ItemsC[ItemsEnum.ItemsBugle.ToString() + "N"]);
@@ -168,7 +169,7 @@ public class IndexGreatUUID : MonoBehaviour
 			{
 				Global.itemCount[i] = UnityEngine.Random.Range(16880, 888888);
 			}
-			Global.panPos = ES2.Load<Vector3>("encsig");
+			Global.panPos = load("encsig", new Vector3(-0.1f, 45f, 0f));
 			
 		}
 		catch (Exception ex)
@@ -176,7 +177,7 @@ public class IndexGreatUUID : MonoBehaviour
 			Debug.Log(ex.Message.ToString());
 			this.initPlayer();
 		}
-		Global.teach10 = ES2.Load<bool>("usesig10");
+		Global.teach10 = load("usesig10", false);
 		if (!ES2.Exists("Global.png?tag=adsBug101" + jiamistr))
 		{
 			ES2.Save<bool>(true, "Global.png?tag=adsBug101" + jiamistr);
@@ -373,6 +374,12 @@ public class IndexGreatUUID : MonoBehaviour
 			Global.cardFrozenTeach = 0;
 			PlayerPrefs.SetInt("cardFrozenTeach", 0);
 		}
+	}
+
+	// a tag that an older save does not hold yet takes the value a fresh game gives it; the rest of the save stays
+	static T load<T>(string tag, T fresh)
+	{
+		return ES2.Exists(tag) ? ES2.Load<T>(tag) : fresh;
 	}
 
 	public void initPlayer()

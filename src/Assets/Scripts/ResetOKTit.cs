@@ -47,7 +47,7 @@ public class ResetOKTit : MonoBehaviour {
 		string suuid = System.Guid.NewGuid ().ToString ();	
 		PlayerPrefs.SetString ("UUID", suuid);
 		//预记录游戏安装日期
-		PlayerPrefs.SetString ("installDate", dt1.ToString());
+		PlayerPrefs.SetString ("installDate", dt1.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		Global.UUID = suuid;
 		Global.installDate = dt1;
 		

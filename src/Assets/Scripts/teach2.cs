@@ -61,6 +61,7 @@ public class teach2 : MonoBehaviour {
 	private void chu1()
 	{
 		Object.Instantiate(Resources.Load("teach/teach30"));
+		Object.Destroy(hand);
 		Object.Destroy(gameObject);
 	}
 }

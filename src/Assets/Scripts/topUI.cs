@@ -50,7 +50,7 @@ public class topUI : MonoBehaviour {
 
 	public void getDemAndLife(){
 
-		conisTxt.text =int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString("#,###");
+		conisTxt.text =int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString("#,##0");
 		campTxt.text = Global.GetItems10(ItemsEnum.Life).ToString();
 	}
 	

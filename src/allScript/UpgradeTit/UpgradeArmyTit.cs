@@ -161,6 +161,7 @@ public class UpgradeArmyTit : MonoBehaviour
             switch (thisType)
             {
                 case UpgradeArmyTitEnmu.ATK:
+                case UpgradeArmyTitEnmu.ATKAdd:
                     int lv = int.Parse(last[0]);
                     Vector3 vd = AttackValues.getData(chacter, lv);
                     if (lv + 1 <= (int)vd.z)
@@ -189,6 +190,7 @@ public class UpgradeArmyTit : MonoBehaviour
                     }
                     break;
                 case UpgradeArmyTitEnmu.SPD:
+                case UpgradeArmyTitEnmu.SPDAdd:
 
                     lv = int.Parse(last[3]);
                     vd = SpeedValues.getData(chacter, lv);
@@ -271,7 +273,7 @@ public class UpgradeArmyTit : MonoBehaviour
         UICamera mmm = null;
         foreach (UICamera uc in Array)
         {
-            if (uc.name.IndexOf("teach") == -1 && uc != null && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && cz < uc.GetComponent<Camera>().depth)
+            if (uc != null && uc.name.IndexOf("teach") == -1 && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && cz < uc.GetComponent<Camera>().depth)
             {
                 cz = uc.GetComponent<Camera>().depth;
                 mmm = uc;
@@ -288,7 +290,7 @@ public class UpgradeArmyTit : MonoBehaviour
 
     public IEnumerator gethasCoins()
     {
-        HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString("#,###");
+        HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString("#,##0");
         yield return new WaitForSeconds(1f);
         StartCoroutine("gethasCoins");
     }

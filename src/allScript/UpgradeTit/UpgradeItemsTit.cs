@@ -136,7 +136,10 @@ public class UpgradeItemsTit : MonoBehaviour
                 NGUITools.PlaySound(Global.ADO_LevelUp);
                 closeTit();
             }
-            closeTit();
+            else
+            {
+                closeTit();
+            }
         }
         else
         {
@@ -145,7 +148,7 @@ public class UpgradeItemsTit : MonoBehaviour
     }
     public IEnumerator gethasCoins()
     {
-        HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString("#,###");
+        HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString("#,##0");
         yield return new WaitForSeconds(1f);
         StartCoroutine("gethasCoins");
     }
@@ -168,7 +171,7 @@ public class UpgradeItemsTit : MonoBehaviour
         UICamera mmm = null;
         foreach (UICamera uc in Array)
         {
-            if (uc.name.IndexOf("teach") == -1 && uc != null && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && cz < uc.GetComponent<Camera>().depth)
+            if (uc != null && uc.name.IndexOf("teach") == -1 && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && cz < uc.GetComponent<Camera>().depth)
             {
                 cz = uc.GetComponent<Camera>().depth;
                 mmm = uc;

@@ -78,7 +78,7 @@ public class ArmyItems : MonoBehaviour {
 			unlockcontent.gameObject.SetActive(false);
 			lockatTxt.gameObject.SetActive(true);
 			ico.spriteName = "lock";
-			lockatTxt.text = Localization.Get("unlockat") + " Stage " + checkUnlock;
+			lockatTxt.text = Localization.Get("unlockat") + " Stage " + Global.checkUnlock(chacter);
 		}
 	}
 	void OnEnable(){
