@@ -7,8 +7,7 @@ using UnityEngine.UI;
 using System.Text;
 using System.Security.Cryptography;
 using UnityStandardAssets.ImageEffects;
-using Assets.Scripts.Chartboost;
-using unikpact;
+using ChartboostSDK;
 using Umeng;
 using Steamworks;
 public class Global : MonoBehaviour {

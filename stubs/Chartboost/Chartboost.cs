@@ -13,6 +13,3 @@ namespace ChartboostSDK
 		public static void showInterstitial(CBLocation location) { }
 	}
 }
-
-// Global.cs names this namespace in a using line only.
-namespace Assets.Scripts.Chartboost { public class CBSettings { } }

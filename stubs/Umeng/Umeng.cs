@@ -19,6 +19,3 @@ namespace Umeng
 		public static void FinishLevel(string level) { Reports.Add("FinishLevel " + level); }
 	}
 }
-
-// Global.cs names this namespace in a using line only.
-namespace unikpact { public class UnikpactSdk { } }
