@@ -65,17 +65,17 @@ public class BattleUI_ClickerItem : MonoBehaviour {
                 ICO.spriteName = chacter.ToString() + "0";
                 ICOGray.spriteName = chacter.ToString() + "0";
                 labelTxt.text = "+"+Card_HourglassTime.ToString();
-                labelTxt.gradientTop = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
-                labelTxt.gradientBottom = new Color32((byte)255, (byte)237, (byte)0, (byte)255);
-                labelTxt.effectColor = new Color32((byte)55, (byte)60, (byte)0, (byte)198);
+                labelTxt.gradientTop = new Color32(255, 255, 255, 255);
+                labelTxt.gradientBottom = new Color32(255, 237, 0, 255);
+                labelTxt.effectColor = new Color32(55, 60, 0, 198);
             } else {
                 ICO.spriteName = chacter.ToString() + "1";
                 ICOGray.spriteName = chacter.ToString() + "1";
                 Card_HourglassTime = Card_HourglassTime * -1;
                 labelTxt.text = Card_HourglassTime.ToString();
-                labelTxt.gradientTop = new Color32((byte)150, (byte)150, (byte)150, (byte)255);
-                labelTxt.gradientBottom = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
-                labelTxt.effectColor = new Color32((byte)17, (byte)0, (byte)0, (byte)165);
+                labelTxt.gradientTop = new Color32(150, 150, 150, 255);
+                labelTxt.gradientBottom = new Color32(255, 255, 255, 255);
+                labelTxt.effectColor = new Color32(17, 0, 0, 165);
 
             }
             labelTxt.gameObject.SetActive(true);
@@ -165,7 +165,7 @@ public class BattleUI_ClickerItem : MonoBehaviour {
                 uis2.bottomAnchor.Set(null, 0f, 0f);
                 uis2.topAnchor.Set(null, 0f, 0f);
                 uis2.depth = 17;
-                uis2.color= new Color32((byte)0, (byte)0, (byte)0, (byte)168);
+                uis2.color= new Color32(0, 0, 0, 168);
                 if (thisChacter==Chacter.Card_Invalid) {
                     iTween.PunchScale(ctemp, new Vector3(0.83F, 0.83F, 1), 0.6f);
                     AudioSourceScript.Audiolib.Play_Card_Invalid();
@@ -241,9 +241,9 @@ public class BattleUI_ClickerItem : MonoBehaviour {
                     GameObject ctemp3 = Instantiate(labelTxt.gameObject) as GameObject;
                     var uisTep3 = ctemp3.GetComponent<UILabel>();
                     ctemp3.SetActive(true);
-                    uisTep3.gradientTop = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
-                    uisTep3.gradientBottom = new Color32((byte)255, (byte)237, (byte)0, (byte)255);
-                    uisTep3.effectColor = new Color32((byte)55, (byte)60, (byte)0, (byte)198);
+                    uisTep3.gradientTop = new Color32(255, 255, 255, 255);
+                    uisTep3.gradientBottom = new Color32(255, 237, 0, 255);
+                    uisTep3.effectColor = new Color32(55, 60, 0, 198);
                     uisTep3.text = Global.Coinsper.ToString();
                     uisTep3.leftAnchor.Set(null, 0f, 0f);
                     uisTep3.rightAnchor.Set(null, 0f, 0f);

@@ -92,7 +92,7 @@ public class ItemsCnt : MonoBehaviour {
 			isp.color = new Color(0.4f,0.01f,0.4f) ;
 		}
 		foreach(UILabel labl in allLabel){
-			labl.color =(Color) Color.gray;
+			labl.color = Color.gray;
 		}
 	}
 

@@ -45,12 +45,12 @@ public class ChooseItems : MonoBehaviour
 		foreach (Transform transform in componentsInChildren)
 		{
 			UISprite sprite = transform.gameObject.GetComponent<UISprite>();
-			if ((Object)sprite != (Object)null && transform.gameObject.name != "gougou")
+			if (sprite != null && transform.gameObject.name != "gougou")
 			{
 				allchild.Add(sprite);
 			}
 			UILabel label = transform.gameObject.GetComponent<UILabel>();
-			if ((Object)label != (Object)null && transform.gameObject.name != "GailvLabel")
+			if (label != null && transform.gameObject.name != "GailvLabel")
 			{
 				allLabel.Add(label);
 			}

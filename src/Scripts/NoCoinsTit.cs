@@ -52,7 +52,7 @@ public class NoCoinsTit : MonoBehaviour
 
 	private void closeTit()
 	{
-		LeanTween.scale(container.gameObject, new Vector3(0f, 0f, 1f), 0.2f).setEase(LeanTweenType.easeInBack).setOnComplete(new System.Action(Behitdone));
+		LeanTween.scale(container.gameObject, new Vector3(0f, 0f, 1f), 0.2f).setEase(LeanTweenType.easeInBack).setOnComplete(Behitdone);
 	}
 
 	private void Behitdone()
@@ -64,13 +64,13 @@ public class NoCoinsTit : MonoBehaviour
 		UICamera[] array = Array;
 		foreach (UICamera otherCamera in array)
 		{
-			if ((Object)otherCamera != (Object)null && otherCamera.gameObject.GetInstanceID() != base.gameObject.GetInstanceID() && topDepth < otherCamera.GetComponent<Camera>().depth)
+			if (otherCamera != null && otherCamera.gameObject.GetInstanceID() != base.gameObject.GetInstanceID() && topDepth < otherCamera.GetComponent<Camera>().depth)
 			{
 				topDepth = otherCamera.GetComponent<Camera>().depth;
 				topCamera = otherCamera;
 			}
 		}
-		if ((Object)topCamera != (Object)null)
+		if (topCamera != null)
 		{
 			topCamera.enabled = true;
 		}

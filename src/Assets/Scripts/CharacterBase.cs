@@ -1358,11 +1358,11 @@ public class CharacterBase : MonoBehaviour
             ParticleSystem tepptx = tepeff.GetComponent<ParticleSystem>();
             if (thisTeam == TeamEnum.A || thisTeam == TeamEnum.B)
             {
-                tepptx.startColor = new Color32(175, 255, 0, (byte)220);
+                tepptx.startColor = new Color32(175, 255, 0, 220);
             }
             else
             {
-                tepptx.startColor = new Color32(0, 0, 0, (byte)220);
+                tepptx.startColor = new Color32(0, 0, 0, 220);
             }
 
 

@@ -15,7 +15,7 @@ public class StarShow : MonoBehaviour {
 		
 		iTween.ScaleFrom(gameObject, iTween.Hash("x", 9, "y",9, "time", 0.4f,"EaseType", "easeInOutCubic","onupdatetarget",gameObject));
 		iTween.MoveTo(gameObject, iTween.Hash("x", movex, "y",movey, "time", 0.4f,"EaseType", "easeInOutCubic","islocal",true,"onupdatetarget",gameObject));
-		TweenAlpha.Begin(gameObject, 0.5f,(float)1);
+		TweenAlpha.Begin(gameObject, 0.5f,1f);
 		
 		iTween.RotateFrom(gameObject, iTween.Hash("z", 180, "time", 0.4f, "oncomplete", "boomcam","EaseType", "easeInOutCubic","onupdatetarget",gameObject));
 	}

@@ -103,7 +103,7 @@ public class UpgradeItemsTit : MonoBehaviour
         {
             if (!isclick) { isclick = true; } else { return; }
             int levellv = Global.getItemsNowLv(thisitems);
-            if ((int)(levellv + 1) <= thisdata.MAXLV)
+            if (levellv + 1 <= thisdata.MAXLV)
             {
                 Global.AddItemsCount(ItemsEnum.bsc, 0 - thisdata.NeedCoins, true);
                 string shuzu = Global.CharactersSlot["Items"].ToString();

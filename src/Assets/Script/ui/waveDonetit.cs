@@ -362,7 +362,7 @@ public class waveDonetit : MonoBehaviour {
 			}
 			NGUITools.PlaySound(AudioSourceScript.Audiolib.waveLoseSd);
 			
-			Umeng.GA.Bonus((double)gotCoins,Umeng.GA.BonusSource.玩家赠送);
+			Umeng.GA.Bonus(gotCoins,Umeng.GA.BonusSource.玩家赠送);
 			Umeng.GA.FailLevel(Global.LevelNow.ToString());
 		}
 		StartCoroutine("goinit");
