@@ -605,19 +605,17 @@ public class BattleUI_ClickerItem : MonoBehaviour {
             rkui.leftAnchor.Set(this.transform, 0, 0);
             rkui.rightAnchor.Set(this.transform, 0.999989f, 0);
             rkui.depth = 5;
-            int roc=0;
             var rns = Random.Range(0, 101);
             if (rns>80) {
-                roc = 3;
+                rockCount = 3;
                 rkui.spriteName = "panleRock2";
             } else if (rns > 40) {
-                roc = 2;
+                rockCount = 2;
                 rkui.spriteName = "panleRock1";
             } else {
-                roc = 1;
+                rockCount = 1;
                 rkui.spriteName = "panleRock";
             }
-            rockCount = roc;
 
         }
     }

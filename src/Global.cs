@@ -1000,7 +1000,6 @@ public class Global : MonoBehaviour {
 
 	public static void steamshopprice()
 	{
-		int price = 20000;
 		int dollarsRes = 99;
 		if (currency == "GBP") {
 			dollarsRes = 65;
@@ -1130,7 +1129,6 @@ public class Global : MonoBehaviour {
 		}
 		shop.shopItemPriceLong [shopItems.gold50000.ToString ()] =
 			currency + " " + dollarsRes / 100 + "." + (dollarsRes % 100).ToString ("00");
-		price = 250000;
 		if (currency == "GBP") {
 			dollarsRes = 500;
 		} else if (currency == "EUR") {
@@ -1184,7 +1182,6 @@ public class Global : MonoBehaviour {
 		}
 		
 		shop.shopItemPriceLong [shopItems.gold250000.ToString ()] =currency + " " + dollarsRes / 100 + "." + (dollarsRes % 100).ToString ("00");
-		price = 1200000;
 		if (currency == "GBP") {
 			dollarsRes = 1900;
 		} else if (currency == "EUR") {

@@ -34,8 +34,7 @@ public class ChooseArmyTit : MonoBehaviour
 	private void Start()
 	{
 		Array = (UICamera[])Object.FindObjectsOfType(typeof(UICamera));
-		UICamera[] array = Array;
-		foreach (UICamera uiCamera in array)
+		foreach (UICamera uiCamera in Array)
 		{
 			if (uiCamera.GetComponent<Camera>().depth > max)
 			{
@@ -114,8 +113,7 @@ public class ChooseArmyTit : MonoBehaviour
 		uic.GetComponent<Camera>().depth = -1f;
 		float topDepth = -1f;
 		UICamera topCamera = null;
-		UICamera[] array = Array;
-		foreach (UICamera otherCamera in array)
+		foreach (UICamera otherCamera in Array)
 		{
 			if (otherCamera != null && otherCamera.gameObject.GetInstanceID() != base.gameObject.GetInstanceID() && topDepth < otherCamera.GetComponent<Camera>().depth)
 			{
@@ -144,7 +142,6 @@ public class ChooseArmyTit : MonoBehaviour
 
 	public bool canAdd(bool isstart = false)
 	{
-		bool flag = slotContainer.canAdd(isstart);
-		return flag;
+		return slotContainer.canAdd(isstart);
 	}
 }

@@ -21,8 +21,7 @@ public class NoCoinsTit : MonoBehaviour
 	private void Start()
 	{
 		Array = (UICamera[])Object.FindObjectsOfType(typeof(UICamera));
-		UICamera[] array = Array;
-		foreach (UICamera uiCamera in array)
+		foreach (UICamera uiCamera in Array)
 		{
 			if (uiCamera.GetComponent<Camera>().depth > max)
 			{
@@ -61,8 +60,7 @@ public class NoCoinsTit : MonoBehaviour
 		uic.GetComponent<Camera>().depth = -1f;
 		float topDepth = -1f;
 		UICamera topCamera = null;
-		UICamera[] array = Array;
-		foreach (UICamera otherCamera in array)
+		foreach (UICamera otherCamera in Array)
 		{
 			if (otherCamera != null && otherCamera.gameObject.GetInstanceID() != base.gameObject.GetInstanceID() && topDepth < otherCamera.GetComponent<Camera>().depth)
 			{

@@ -32,8 +32,7 @@ public class NomoreCampsTit : MonoBehaviour
 	private void Start()
 	{
 		Array = (UICamera[])Object.FindObjectsOfType(typeof(UICamera));
-		UICamera[] array = Array;
-		foreach (UICamera uiCamera in array)
+		foreach (UICamera uiCamera in Array)
 		{
 			if (uiCamera.name.IndexOf("teach") == -1)
 			{
@@ -98,8 +97,7 @@ public class NomoreCampsTit : MonoBehaviour
 		uic.GetComponent<Camera>().depth = -1f;
 		float topDepth = -1f;
 		UICamera topCamera = null;
-		UICamera[] array = Array;
-		foreach (UICamera otherCamera in array)
+		foreach (UICamera otherCamera in Array)
 		{
 			if (otherCamera != null && otherCamera.gameObject.GetInstanceID() != base.gameObject.GetInstanceID() && topDepth < otherCamera.GetComponent<Camera>().depth)
 			{

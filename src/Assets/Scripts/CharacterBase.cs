@@ -899,8 +899,7 @@ public class CharacterBase : MonoBehaviour
                 hString[1] = "H2";
                 hString[2] = "H3";
 
-                int aaeu = Random.Range(0, 3);
-                anima.state.SetAnimation(0, hString[aaeu], false);
+                anima.state.SetAnimation(0, hString[Random.Range(0, 3)], false);
             }
             else if (_CharecterStates == CStates.idleNoking)
             {
@@ -1428,8 +1427,7 @@ public class CharacterBase : MonoBehaviour
             {
                 tr.beAttack(this.AttackValue, 0, thisCharacater);
                 GameObject tep = CFX_SpawnSystem.GetNextObject(Global.wizardslightEff, true);
-                Vector3 teve = new Vector3(tr.transform.position.x, tr.transform.position.y, tr.transform.position.z - 1);
-                tep.transform.position = teve;
+                tep.transform.position = new Vector3(tr.transform.position.x, tr.transform.position.y, tr.transform.position.z - 1);
                 AudioSourceScript.Audiolib.playHitSounds(thisCharacater, 0);
 
             }
@@ -1543,9 +1541,8 @@ public class CharacterBase : MonoBehaviour
                 itmFlurryIco.Play();
             }
 
-            float timvl = vl;
-            anima.timeScale = timvl;
-            speed = speed * timvl;
+            anima.timeScale = vl;
+            speed = speed * vl;
 
 
             StartCoroutine(DoitmFlurrydone());

@@ -91,7 +91,6 @@ public class IndexGreatUUID : MonoBehaviour
 		WWW www = new WWW(Global.shopurl + "/GetUserInfo/V0001/?steamid=" + Steamworks.SteamUser.GetSteamID().ToString() +"&key=" + Global.Key);
 
 		yield return www;
-		string rst = www.text;
 		JsonData ddd = JsonMapper.ToObject(www.text);
 		Global.country = ddd["response"]["params"]["country"].ToString();
 		Global.currency = ddd["response"]["params"]["currency"].ToString();

@@ -201,9 +201,7 @@ public class ChooseTit : MonoBehaviour
 		}
 		
 		public bool canAdd(bool isstart=false){
-				bool ck=true;
-				ck=slotContainer.canAdd(isstart);
-				return ck;
+				return slotContainer.canAdd(isstart);
 		}
 
 		public void close ()

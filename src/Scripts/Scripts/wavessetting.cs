@@ -97,7 +97,6 @@ public class wavessetting : MonoBehaviour {
 			all  += rad;
 			
 		}
-		float ss =0;
 		foreach(float go in gos)
 		{
 			float teg=0;
@@ -106,8 +105,6 @@ public class wavessetting : MonoBehaviour {
 				else teg = t/cnt;
 			
 			goTime.Add( teg );
-			
-			ss +=teg;
 			
 		}
 	

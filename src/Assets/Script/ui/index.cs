@@ -61,8 +61,7 @@ public class index : MonoBehaviour {
 			Debug.Log(tep);
 			thelogo.transform.localPosition = new Vector3(thelogo.transform.localPosition.x,tep,thelogo.transform.localPosition.z);	
 		}else{
-			float toes = 266f;
-			thelogo.transform.localPosition = new Vector3(thelogo.transform.localPosition.x,toes,thelogo.transform.localPosition.z);
+			thelogo.transform.localPosition = new Vector3(thelogo.transform.localPosition.x,266f,thelogo.transform.localPosition.z);
 			thelogo.transform.localScale = new Vector3(0.88f,0.88f,1);
 		}
 		

@@ -184,8 +184,7 @@ public class waveDonetit : MonoBehaviour {
 		uca.depth = max+1f;
 		
 		StageOver = true;
-		Vector3 temp2 = uca.ScreenToWorldPoint(new Vector3(0, Screen.height-8 ,0));
-		caidaieff = temp2;
+		caidaieff = uca.ScreenToWorldPoint(new Vector3(0, Screen.height-8 ,0));
 		
 		huangguan.transform.localPosition = new Vector3(0,-89,0);
 		
@@ -244,7 +243,7 @@ public class waveDonetit : MonoBehaviour {
 				Time.timeScale = 0f;
 			}else{
 				
-			gotCoins = int.Parse(BattleManager.score.ToString());
+			gotCoins = BattleManager.score;
 			award = awards[Global.LevelNow];
 			
 			if(Global.LevelUnlock!=Global.LevelNow){
@@ -344,7 +343,7 @@ public class waveDonetit : MonoBehaviour {
 			Global.fallTimes += 1;	
 			ES2.Save(Global.fallTimes, "Global.png" + "?tag=fallTimes" + IndexGreatUUID.jiamistr);
 		
-			gotCoins = int.Parse(BattleManager.score.ToString());
+			gotCoins = BattleManager.score;
 				
 			gotCoins =(int) (((float)Global.LevelNow/(float)Global.LevelUnlock ) * gotCoins *1f);
 			
