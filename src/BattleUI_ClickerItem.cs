@@ -137,7 +137,7 @@ public class BattleUI_ClickerItem : MonoBehaviour {
         if (!isPressed || Global.isGameOver || Global.isUI) {
             return;
         }
-        if (ItemsTye == 0 && BattleUI_Items.isdoorOpen) {
+        if (ItemsTye == BaseItemsType.None && BattleUI_Items.isdoorOpen) {
             if (!isLengque && BattleUI_Items.isdoorOpen) {
                 tappsper++;
                 if (Global.LevelNow == 1 && Global.startFlag && teach1clickd == -1  && thisChacter == Chacter.Card_Boom) { teach1clickd = thisNo; }
@@ -528,7 +528,7 @@ public class BattleUI_ClickerItem : MonoBehaviour {
                 rkui.spriteName = "panleRock";
             } else {
                 rockCount = 0;
-                ItemsTye = 0;
+                ItemsTye = BaseItemsType.None;
                 Destroy(rkui.gameObject);
             }
             tappsper++;
@@ -542,7 +542,7 @@ public class BattleUI_ClickerItem : MonoBehaviour {
             needreset.Add(thisNo);
             restCout = Random.Range(1, 4);
             for (int i = 0; i < restCout;i++) {
-                int ittep = Random.Range(0, 6);
+                int ittep = Random.Range(0, BattleManager.ITEM_COUNT);
                 if (!needreset.Contains(ittep) && !btitems.clickItems[ittep].isLengque) {
                     needreset.Add(ittep);
                 }
@@ -593,7 +593,7 @@ public class BattleUI_ClickerItem : MonoBehaviour {
     UISprite rkui;
     public int rockCount;
     public void setRockPanle(UISprite rockpan) {
-        if (ItemsTye == 0) {
+        if (ItemsTye == BaseItemsType.None) {
             ItemsTye = 1;
             GameObject ro = Instantiate(rockpan.gameObject) as GameObject;
             ro.transform.parent = this.transform;

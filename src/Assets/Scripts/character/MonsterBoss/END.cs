@@ -28,8 +28,8 @@ public class END : MonoBehaviour {
 				{
 					if(time.ItemsTye!=BaseItemsType.None)nonenumbers++;
 				}
-				if(nonenumbers>=6){postrat=-2;break;}
-				int number = Random.Range (0, 6);
+				if(nonenumbers>=BattleManager.ITEM_COUNT){postrat=-2;break;}
+				int number = Random.Range (0, BattleManager.ITEM_COUNT);
 				if(batItems.clickItems[number].ItemsTye==BaseItemsType.None)
 				{
 					if(!numbersFinal.Contains(number))

@@ -54,8 +54,8 @@ public class boss2 : MonoBehaviour {
 				{
 					if(time.ItemsTye!=BaseItemsType.None)nonenumbers++;
 				}
-				if(nonenumbers>=6){postrat=-2;break;}
-			    int number = Random.Range (0, 6);
+				if(nonenumbers>=BattleManager.ITEM_COUNT){postrat=-2;break;}
+			    int number = Random.Range (0, BattleManager.ITEM_COUNT);
 			    if(batItems.clickItems[number].ItemsTye==BaseItemsType.None)
 				{
 					if(!numbersFinal.Contains(number))
