@@ -542,9 +542,9 @@ public class BattleUI_ClickerItem : MonoBehaviour {
             needreset.Add(thisNo);
             restCout = Random.Range(1, 4);
             for (int i = 0; i < restCout;i++) {
-                int ittep = Random.Range(0, BattleManager.ITEM_COUNT);
-                if (!needreset.Contains(ittep) && !btitems.clickItems[ittep].isLengque) {
-                    needreset.Add(ittep);
+                int slot = Random.Range(0, BattleManager.ITEM_COUNT);
+                if (!needreset.Contains(slot) && !btitems.clickItems[slot].isLengque) {
+                    needreset.Add(slot);
                 }
             }
             btitems.setGrayAll(false,needreset);

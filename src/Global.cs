@@ -599,59 +599,59 @@ public class Global : MonoBehaviour {
 		case Chacter.Card_Invalid:
 			return -1;
 		case Chacter.Archers:
-			int uuu_2=2;
-			if(LevelUnlock<uuu_2)
+			int unlockLv=2;
+			if(LevelUnlock<unlockLv)
 			{
-				return uuu_2;
+				return unlockLv;
 			}
 			break;
 		case Chacter.SergeantSwordsmen:
-			uuu_2=6;
-			if(LevelUnlock<uuu_2)
+			unlockLv=6;
+			if(LevelUnlock<unlockLv)
 			{
-				return uuu_2;
+				return unlockLv;
 			}
 			break;
 		case Chacter.EagleWarrior:
-			uuu_2=10;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=10;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;
 		case Chacter.Warlock:
-			uuu_2=13;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=13;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;
 		case Chacter.ArmouredSwordsmen:
-			uuu_2=20;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=20;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;
 		case Chacter.FeudalKnights:
-			uuu_2=26;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=26;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;	
 		case Chacter.RoyalGuards:
-			uuu_2=31;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=31;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;	
 		case Chacter.Wizards:
-			uuu_2=36;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=36;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;	
 		case Chacter.RoyalKnights:
-			uuu_2=41;
-			if(LevelUnlock<uuu_2){
-				return uuu_2;
+			unlockLv=41;
+			if(LevelUnlock<unlockLv){
+				return unlockLv;
 			}
 			break;	
 		}

@@ -9,7 +9,7 @@ public class LVdian : MonoBehaviour {
 	public GameObject star1 ;
 	public GameObject star2 ;
 	public GameObject star3 ;
-	private GameObject ttttoo;
+	private GameObject chooseUI;
 
 	private void Awake(){
 		string s = this.gameObject.name;
@@ -18,7 +18,7 @@ public class LVdian : MonoBehaviour {
 	}
 
 	void Start () {
-		ttttoo = (GameObject)Resources.Load("UIN/ChooseTit");
+		chooseUI = (GameObject)Resources.Load("UIN/ChooseTit");
 
 		if(thisID % 16 !=0){
 			theText.text = (thisID % 16).ToString() ;
@@ -84,7 +84,7 @@ public class LVdian : MonoBehaviour {
 				NGUITools.PlaySound (Global.ADO_Click);
 				mapsCam.mpcam.kinggothere();
 				Global.LevelNow = thisID ;
-				GameObject go = (GameObject)Instantiate(ttttoo) ;
+				GameObject go = (GameObject)Instantiate(chooseUI) ;
 				ChooseTit spi = go.GetComponent<ChooseTit>() ;
 				spi.stageID = Global.LevelNow ; 
 			}

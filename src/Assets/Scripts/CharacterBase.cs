@@ -1220,8 +1220,8 @@ public class CharacterBase : MonoBehaviour
                 iTween.ShakePosition(BattleManager.battleNow.gameObject, new Vector3(0.8f, 0.8f, 0), 1.5f);
 
                 GameObject tepx = Instantiate(BattleManager.battlemanager.waveOver);
-                waveDonetit teptepx = tepx.GetComponent<waveDonetit>();
-                teptepx.init(false);
+                waveDonetit wavetit = tepx.GetComponent<waveDonetit>();
+                wavetit.init(false);
                 Global.isGameOver = true;
                 Global.canMove = false;
                 Time.timeScale = 0.2f;
@@ -1326,17 +1326,17 @@ public class CharacterBase : MonoBehaviour
         }
         if (ii > 0)
         {
-            int qq = Random.Range(0, tempi.Count);
+            int pick = Random.Range(0, tempi.Count);
 
-            tmpx = hits[(int)tempi[qq]].transform.position.x;
+            tmpx = hits[(int)tempi[pick]].transform.position.x;
 
             if (thisTeam == TeamEnum.A || thisTeam == TeamEnum.B)
             {
-                tep = new Vector3(tmpx - 2.1f, hits[(int)tempi[qq]].transform.position.y + 6, 0.0f);
+                tep = new Vector3(tmpx - 2.1f, hits[(int)tempi[pick]].transform.position.y + 6, 0.0f);
             }
             else
             {
-                tep = new Vector3(tmpx + 2.1f, hits[(int)tempi[qq]].transform.position.y + 6, 0.0f);
+                tep = new Vector3(tmpx + 2.1f, hits[(int)tempi[pick]].transform.position.y + 6, 0.0f);
             }
             RaycastHit[] tepx = Physics.RaycastAll(tep, raytas, 3.0f, mylayer);
             Debug.DrawRay(tep, raytas, Color.blue, 2);
@@ -1351,7 +1351,7 @@ public class CharacterBase : MonoBehaviour
             }
 
             GameObject tepeff = CFX_SpawnSystem.GetNextObject(Global.addBloodEff, true);
-            tep = new Vector3(tmpx, hits[(int)tempi[qq]].transform.position.y, 6.0f);
+            tep = new Vector3(tmpx, hits[(int)tempi[pick]].transform.position.y, 6.0f);
             tepeff.transform.position = tep;
             tepeff.transform.parent = transform.parent;
             ParticleSystem tepptx = tepeff.GetComponent<ParticleSystem>();
@@ -1458,9 +1458,9 @@ public class CharacterBase : MonoBehaviour
 
                     if (tr.thisCharacater != Chacter.Camp)
                     {
-                        GameObject tttep = CFX_SpawnSystem.GetNextObject(Global.ENHeff, true);
+                        GameObject eff = CFX_SpawnSystem.GetNextObject(Global.ENHeff, true);
                         Vector3 newpos = new Vector3(tr.transform.position.x, tr.transform.position.y + 1, tr.transform.position.z - 1);
-                        tttep.transform.position = newpos;
+                        eff.transform.position = newpos;
 
                         yield return new WaitForSeconds(1);
                         if (t < critical)

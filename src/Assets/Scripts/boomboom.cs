@@ -62,16 +62,16 @@ public class boomboom : MonoBehaviour {
 
 		if(S){
 					Collider[] cc = Physics.OverlapSphere (tat , 6, (1 << 10) | (1 << 12));
-					foreach (Collider asd in cc) {
-						targtAttack = asd.gameObject.GetComponent<CharacterBase> ();
+					foreach (Collider cl in cc) {
+						targtAttack = cl.gameObject.GetComponent<CharacterBase> ();
 						if (targtAttack != null && maxATK > 0 && targtAttack.thisCharacater != Chacter.Camp) {
 							targtAttack.beAttack (maxATK, 0, Chacter.Card_Boom);
 						}
 					}
 				}else{
 					Collider[] cc = Physics.OverlapSphere (tat , 6, (1 << 11) | (1 << 12));
-					foreach (Collider asd in cc) {
-						targtAttack = asd.gameObject.GetComponent<CharacterBase> ();
+					foreach (Collider cl in cc) {
+						targtAttack = cl.gameObject.GetComponent<CharacterBase> ();
 						if (targtAttack != null && maxATK > 0) {
 							targtAttack.beAttack (maxATK, 0, Chacter.Card_Boom);
 						}

@@ -10,12 +10,12 @@ public class lvDian:MonoBehaviour
 	public tk2dTextMesh shuzi1;
 	public tk2dTextMesh shuzi2;
 	private tk2dButton tk2dbutton;
-	private GameObject ttttoo;
+	private GameObject chooseUI;
 
 	void Start()
 	{
 
-		ttttoo=(GameObject)Resources.Load("UI/ChooseArmyTit");
+		chooseUI=(GameObject)Resources.Load("UI/ChooseArmyTit");
 		tk2dbutton=GetComponent<tk2dButton>();
 		if(Global.LevelNow==thisID && thisID==Global.LevelUnlock){
 			now.SetActive(true);
@@ -108,9 +108,9 @@ public class lvDian:MonoBehaviour
 				NGUITools.PlaySound(Global.ADO_Click);
 				gohere();
 				Global.LevelNow = thisID;
-				GameObject uiobj = Instantiate(ttttoo) as GameObject;
-				ChooseArmyTit cantk = uiobj.GetComponent<ChooseArmyTit>();
-				cantk.stageID=Global.LevelNow;
+				GameObject uiobj = Instantiate(chooseUI) as GameObject;
+				ChooseArmyTit chooseArmy = uiobj.GetComponent<ChooseArmyTit>();
+				chooseArmy.stageID=Global.LevelNow;
 			}
 		}
 	}

@@ -213,7 +213,7 @@ public class shop : MonoBehaviour {
 		container.gameObject.SetActive(false);
 		uic.GetComponent<Camera>().depth=-1f;
 		float max=-1f;
-		UICamera ttk=null;
+		UICamera nextCam=null;
 		
 		// 设置上一个层级的摄像机enabled=true
 		foreach( UICamera k in Array){
@@ -224,15 +224,15 @@ public class shop : MonoBehaviour {
 					if(max< k.GetComponent<Camera>().depth)
 					{
 						max=k.GetComponent<Camera>().depth; 
-						ttk = k;		
+						nextCam = k;		
 					}
 				}
 			}
 
 		}
 		
-		if(ttk!=null){
-			ttk.enabled=true;
+		if(nextCam!=null){
+			nextCam.enabled=true;
 		}
 		
 		Global.BuyitemObj=null;

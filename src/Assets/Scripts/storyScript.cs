@@ -22,11 +22,11 @@ public class storyScript : MonoBehaviour {
 		NGUITools.PlaySound (huili);
 		StartCoroutine ("step1");
 		LeanTween.moveLocalX (sencon, -5 , 15);
-		LeanTween.value (this.gameObject, sckkk,40f,45f,20f);
+		LeanTween.value (this.gameObject, camzoom,40f,45f,20f);
 
 	}
 
-	void sckkk(float t){
+	void camzoom(float t){
 		cam.CameraSettings.orthographicPixelsPerMeter = t;
 	}
 

@@ -32,8 +32,8 @@ public class teach4 : MonoBehaviour
         cm = GameObject.FindObjectOfType<UICamera>().GetComponent<Camera>();
         cms = cm.GetComponent<UICamera>();
         cms.enabled = false;
-        GameObject your_object = GameObject.Find("BackBtn");
-        mousePos = new Vector3(your_object.transform.position.x, your_object.transform.position.y, -0.1f);
+        GameObject backBtn = GameObject.Find("BackBtn");
+        mousePos = new Vector3(backBtn.transform.position.x, backBtn.transform.position.y, -0.1f);
         
     }
     IEnumerator domove()

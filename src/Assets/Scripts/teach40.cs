@@ -30,10 +30,10 @@ public class teach40 : MonoBehaviour {
 		NGUITools.PlaySound(Global.ADO_MagicPenIn);
 		txt.text = Localization.Get("mapteach2txt");
 		
-		GameObject lvdian2 = GameObject.Find("UpgradeBtn");
+		GameObject upgradeBtn = GameObject.Find("UpgradeBtn");
 		
-		itc = lvdian2.GetComponent<ItemsCnt>();
-		hand.transform.parent = lvdian2.transform;
+		itc = upgradeBtn.GetComponent<ItemsCnt>();
+		hand.transform.parent = upgradeBtn.transform;
 		hand.transform.localPosition = new Vector3(0,0,0);
 		
 		hand.layer = 16;
@@ -42,7 +42,7 @@ public class teach40 : MonoBehaviour {
 		txt.alpha = 0;
 		txt.transform.localScale = new Vector3(0.8f,0.8f,1);
 		
-		cam.transform.parent = lvdian2.transform.parent;
+		cam.transform.parent = upgradeBtn.transform.parent;
 		LeanTween.scale(hand,new Vector3(1.2f,1.2f,1),0.1f).setLoopType(LeanTweenType.pingPong);
 	}
 	

@@ -43,13 +43,13 @@ public class teach50 : MonoBehaviour {
 		step = 1;
 	}
 	
-	bool osclioce;
+	bool isclicked;
 
 	public void clickc()
 	{
-		if(!osclioce)
+		if(!isclicked)
 		{
-			osclioce = true;
+			isclicked = true;
 			LeanTween.moveLocalX(titbg.gameObject,1270,0.6f).setEase(LeanTweenType.easeInBack).setOnComplete(chu1);
 			NGUITools.PlaySound(Global.ADO_Click);
 			NGUITools.PlaySound(Global.ADO_MagicPenIn);

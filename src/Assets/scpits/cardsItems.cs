@@ -223,8 +223,8 @@ public class cardsItems : MonoBehaviour {
 	public void Onclick(){
 		NGUITools.PlaySound(Global.ADO_Click);
 
-		GameObject tittleObj01 = (GameObject)Object.Instantiate(Resources.Load("UIN/UpgradeCardTit"));
-		UpgradeArmyTit upgradeArmyTit = tittleObj01.GetComponent<UpgradeArmyTit>();
+		GameObject UIUpgradeCardTit = (GameObject)Object.Instantiate(Resources.Load("UIN/UpgradeCardTit"));
+		UpgradeArmyTit upgradeArmyTit = UIUpgradeCardTit.GetComponent<UpgradeArmyTit>();
 		
 		Vector3 v = AttackValues.getData(chacter,levelnow);
 		Vector3 vnext = AttackValues.getData(chacter,levelnow+1);

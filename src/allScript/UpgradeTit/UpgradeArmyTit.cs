@@ -269,19 +269,19 @@ public class UpgradeArmyTit : MonoBehaviour
         Global.blurBgCancen();
         container.gameObject.SetActive(false);
         uic.GetComponent<Camera>().depth = -1;
-        float cz =  -1;
-        UICamera mmm = null;
+        float depthMax =  -1;
+        UICamera nextCam = null;
         foreach (UICamera uc in Array)
         {
-            if (uc != null && uc.name.IndexOf("teach") == -1 && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && cz < uc.GetComponent<Camera>().depth)
+            if (uc != null && uc.name.IndexOf("teach") == -1 && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && depthMax < uc.GetComponent<Camera>().depth)
             {
-                cz = uc.GetComponent<Camera>().depth;
-                mmm = uc;
+                depthMax = uc.GetComponent<Camera>().depth;
+                nextCam = uc;
             }
         }
-        if (mmm != null)
+        if (nextCam != null)
         {
-            mmm.enabled = true;
+            nextCam.enabled = true;
         }
         Global.isUI = false;
 

@@ -68,15 +68,15 @@ public class UpgradeItemsTit : MonoBehaviour
 
         canshu1dataNow.text = thisdata.attackValue.ToString();
         canshu2dataNow.text = thisdata.stime.ToString();
-        ItemClass itmsss=ItemsValues.getData(itms, Global.getItemsNowLv(itms) + 1);
-        canshu1dataAfter.text = itmsss.attackValue.ToString();
-        canshu2dataAfter.text =  itmsss.stime.ToString();
+        ItemClass nextdata=ItemsValues.getData(itms, Global.getItemsNowLv(itms) + 1);
+        canshu1dataAfter.text = nextdata.attackValue.ToString();
+        canshu2dataAfter.text =  nextdata.stime.ToString();
 
         if (thisitems == ItemsEnum.ItemsBugle)
         {
             canshu1Ico.spriteName = "SPDIcoAdd";
             canshu1dataNow.text = ((thisdata.attackValue - 1)*100).ToString() + "%";
-            canshu1dataAfter.text = ((itmsss.attackValue - 1) * 100).ToString() + "%";
+            canshu1dataAfter.text = ((nextdata.attackValue - 1) * 100).ToString() + "%";
         }
         else if (thisitems == ItemsEnum.ItemsArrowVolley)
         {
@@ -88,7 +88,7 @@ public class UpgradeItemsTit : MonoBehaviour
         {
             canshu1Ico.spriteName = "AttackIcoAdd";
             canshu1dataNow.text = ((thisdata.attackValue - 1) * 100).ToString() + "%";
-            canshu1dataAfter.text = ((itmsss.attackValue - 1) * 100).ToString() + "%";
+            canshu1dataAfter.text = ((nextdata.attackValue - 1) * 100).ToString() + "%";
         }
         else if (thisitems == ItemsEnum.ItemsBoulder)
         {
@@ -167,19 +167,19 @@ public class UpgradeItemsTit : MonoBehaviour
     {
         container.gameObject.SetActive(false);
         uic.GetComponent<Camera>().depth = -1;
-        float cz = -1;
-        UICamera mmm = null;
+        float depthMax = -1;
+        UICamera nextCam = null;
         foreach (UICamera uc in Array)
         {
-            if (uc != null && uc.name.IndexOf("teach") == -1 && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && cz < uc.GetComponent<Camera>().depth)
+            if (uc != null && uc.name.IndexOf("teach") == -1 && uc.gameObject.GetInstanceID() != this.gameObject.GetInstanceID() && depthMax < uc.GetComponent<Camera>().depth)
             {
-                cz = uc.GetComponent<Camera>().depth;
-                mmm = uc;
+                depthMax = uc.GetComponent<Camera>().depth;
+                nextCam = uc;
             }
         }
-        if (mmm != null)
+        if (nextCam != null)
         {
-            mmm.enabled = true;
+            nextCam.enabled = true;
         }
         Global.isUI = false;
 

@@ -218,14 +218,14 @@ public class waveDonetit : MonoBehaviour {
 			
 			
 			titText.text = Localization.Get("win");
-			CharacterBase[] ENCHR = (CharacterBase[])FindObjectsOfType(typeof(CharacterBase));
-			for(int j = 0; j < ENCHR.Length; j ++){
-				if(ENCHR[j].mylayer == 2048 &&  ENCHR[j].thisCharacater != Chacter.EGate && ENCHR[j].thisCharacater != Chacter.ENboss1){ 
-					if( ENCHR[j].thisCharacater == Chacter.ENK){
-						ENCHR[j].bianfuable = true;
-						ENCHR[j].beAttack(ENCHR[j].HPValueBase * 10,0,Chacter.Camp);
+			CharacterBase[] units = (CharacterBase[])FindObjectsOfType(typeof(CharacterBase));
+			for(int j = 0; j < units.Length; j ++){
+				if(units[j].mylayer == 2048 &&  units[j].thisCharacater != Chacter.EGate && units[j].thisCharacater != Chacter.ENboss1){ 
+					if( units[j].thisCharacater == Chacter.ENK){
+						units[j].bianfuable = true;
+						units[j].beAttack(units[j].HPValueBase * 10,0,Chacter.Camp);
 					}
-					ENCHR[j].beAttack(ENCHR[j].HPValueBase * 10,0,Chacter.Camp);
+					units[j].beAttack(units[j].HPValueBase * 10,0,Chacter.Camp);
 				}
 			}
 			
@@ -327,10 +327,10 @@ public class waveDonetit : MonoBehaviour {
 
 			int gotCoins = 0;
 			
-			CharacterBase[] jiandilun = (CharacterBase[])FindObjectsOfType(typeof(CharacterBase));
-			for(int j = 0; j < jiandilun.Length; j ++){
-				if(jiandilun[j].mylayer == 1024 && jiandilun[j].thisCharacater != Chacter.Camp){ 
-					jiandilun[j].beAttack(jiandilun[j].HPValueBase * 10,0,Chacter.Camp);
+			CharacterBase[] units = (CharacterBase[])FindObjectsOfType(typeof(CharacterBase));
+			for(int j = 0; j < units.Length; j ++){
+				if(units[j].mylayer == 1024 && units[j].thisCharacater != Chacter.Camp){ 
+					units[j].beAttack(units[j].HPValueBase * 10,0,Chacter.Camp);
 				}
 			}
 			

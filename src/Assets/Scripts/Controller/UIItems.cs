@@ -95,9 +95,9 @@ public class UIItems : MonoBehaviour {
 		t.transform.parent = BattleManager.chacterInbattlePare.transform;
 		
 		float ri = Random.Range (BattleManager.startpos.transform.parent.localPosition.x + 5, BattleManager.battleNow.EgatePos[0].x-5);
-		float rj = Random.Range (BattleManager.battleNow.EgateGo[0].x, BattleManager.battleNow.EgateGo[0].y);
-		float fjj = (rj - BattleManager.battleNow.EgateGo [0].x) / (BattleManager.battleNow.EgateGo [0].y - BattleManager.battleNow.EgateGo [0].x) * (32.00f - 3.75f) + 1.75f;
-		Vector3 vc = new Vector3 (t.transform.localPosition.x, rj, fjj);
+		float y = Random.Range (BattleManager.battleNow.EgateGo[0].x, BattleManager.battleNow.EgateGo[0].y);
+		float z = (y - BattleManager.battleNow.EgateGo [0].x) / (BattleManager.battleNow.EgateGo [0].y - BattleManager.battleNow.EgateGo [0].x) * (32.00f - 3.75f) + 1.75f;
+		Vector3 vc = new Vector3 (t.transform.localPosition.x, y, z);
 		t.transform.localPosition=vc;
 	}
 

@@ -53,8 +53,8 @@ public class Boulder : MonoBehaviour {
 			{
 				targt.beAttack(useattack, 0, Chacter.Camp);
 				useattack =0;
-				GameObject ttwsd=(GameObject) MonoBehaviour.Instantiate(boob, new Vector3(this.transform.position.x, this.transform.position.y+5.0f, this.transform.position.z-1.0f), Quaternion.identity);
-				Destroy(ttwsd, 3.0f);
+				GameObject boom=(GameObject) MonoBehaviour.Instantiate(boob, new Vector3(this.transform.position.x, this.transform.position.y+5.0f, this.transform.position.z-1.0f), Quaternion.identity);
+				Destroy(boom, 3.0f);
 				
 				if(Global.SoundEff)
 				{
@@ -67,12 +67,12 @@ public class Boulder : MonoBehaviour {
 			}		
 			else
 			{
-				GameObject ttwsd=(GameObject) MonoBehaviour.Instantiate(boob, new Vector3(this.transform.position.x, this.transform.position.y+5.0f, this.transform.position.z-1.0f), Quaternion.identity);
+				GameObject boom=(GameObject) MonoBehaviour.Instantiate(boob, new Vector3(this.transform.position.x, this.transform.position.y+5.0f, this.transform.position.z-1.0f), Quaternion.identity);
 				if(Global.SoundEff)
 				{
 					NGUITools.PlaySound(AudioSourceScript.Audiolib.boulderBoomSd);
 				}
-				Destroy(ttwsd, 3.0f);
+				Destroy(boom, 3.0f);
 				Destroy(this.gameObject);
 				break;
 			}

@@ -24,9 +24,9 @@ public class END : MonoBehaviour {
 			do
 			{
 				int nonenumbers = 0;
-				foreach(BattleUI_ClickerItem time in batItems.clickItems)
+				foreach(BattleUI_ClickerItem item in batItems.clickItems)
 				{
-					if(time.ItemsTye!=BaseItemsType.None)nonenumbers++;
+					if(item.ItemsTye!=BaseItemsType.None)nonenumbers++;
 				}
 				if(nonenumbers>=BattleManager.ITEM_COUNT){postrat=-2;break;}
 				int number = Random.Range (0, BattleManager.ITEM_COUNT);

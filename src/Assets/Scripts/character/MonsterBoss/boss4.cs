@@ -34,11 +34,11 @@ public class boss4 : MonoBehaviour {
 		{
 			if(kk<10)
 			{
-				CharacterBase tattt=jj.collider.gameObject.GetComponent<CharacterBase>();
-				if(tattt.thisCharacater!=Chacter.Camp)
+				CharacterBase target=jj.collider.gameObject.GetComponent<CharacterBase>();
+				if(target.thisCharacater!=Chacter.Camp)
 				{					
-					EN6ShootBall gg = ((GameObject)Instantiate(chacterBase.ArchersJian,transform.position,Quaternion.identity)).GetComponent<EN6ShootBall>();
-					gg.init(tattt,0,false,gameObject);
+					EN6ShootBall ball = ((GameObject)Instantiate(chacterBase.ArchersJian,transform.position,Quaternion.identity)).GetComponent<EN6ShootBall>();
+					ball.init(target,0,false,gameObject);
 					
 				}	
 			}

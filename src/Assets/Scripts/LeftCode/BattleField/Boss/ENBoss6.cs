@@ -25,13 +25,13 @@ public class ENBoss6 : MonoBehaviour {
 	IEnumerator ramhaojiao(){
 		yield return new WaitForSeconds(Random.Range(4,8));
 		if(!chacterBase.isdeath&&!waveDonetit.StageOver){
-			int kkk=Random.Range(2,10);
-			if(kkk<=2){
+			int roll=Random.Range(2,10);
+			if(roll<=2){
 				chacterBase._CharecterStates=CStates.start;
 				NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss6Sd[Random.Range(0,2)]);
 				yield return new WaitForSeconds(0.6f);
 				yield return new WaitForSeconds(1.5f);
-			}else if(kkk<=8){
+			}else if(roll<=8){
 				chacterBase._CharecterStates=CStates.Attack;
 				NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss6Sd[2]);
 				yield return new WaitForSeconds(1.3f);
@@ -51,10 +51,10 @@ public class ENBoss6 : MonoBehaviour {
 				}else{
 					posx=BattleManager.battleNow.EgatePos[0].x;
 				}
-				GameObject eet=(GameObject)Instantiate(fireGround,new Vector3(posx,transform.position.y,transform.position.z),Quaternion.identity);
-				eet.transform.parent=BattleManager.chacterInbattlePare.transform;
-				eet.transform.transform.localPosition=new Vector3(eet.transform.transform.localPosition.x,39,1.8f);
-				Boss6fireGround bsf=eet.GetComponent<Boss6fireGround>();
+				GameObject ground=(GameObject)Instantiate(fireGround,new Vector3(posx,transform.position.y,transform.position.z),Quaternion.identity);
+				ground.transform.parent=BattleManager.chacterInbattlePare.transform;
+				ground.transform.transform.localPosition=new Vector3(ground.transform.transform.localPosition.x,39,1.8f);
+				Boss6fireGround bsf=ground.GetComponent<Boss6fireGround>();
 				bsf.raytas=chacterBase.raytas;
 				bsf.layerMask=chacterBase.FindLayer;
 				bsf.perattck=chacterBase.AttackValue;
@@ -64,8 +64,8 @@ public class ENBoss6 : MonoBehaviour {
 	}
 	public void crat(){
 		creatPanlesPos.Clear();
-		int numss=Random.Range(3,6);
-		for(int i=0;i<numss;i++){
+		int numbers=Random.Range(3,6);
+		for(int i=0;i<numbers;i++){
 		}
 	}
 
