@@ -200,14 +200,14 @@ public class BattleUI_Items : MonoBehaviour {
 		}	
 	}
 	public IEnumerator liziUp(){
-		GameObject ddst= (GameObject) Instantiate(orginpr.gameObject, new Vector3(-2000f,-1000f,0), Quaternion.identity);
-		ddst.transform.parent= transform.parent.parent;
-		ddst.transform.localPosition=new Vector3(0f,-305,0f);
-		ddst.transform.localScale=Vector3.one;
-		LeanTween.moveLocalY(ddst,-142,Global.lockTime);
+		GameObject lizigo= (GameObject) Instantiate(orginpr.gameObject, new Vector3(-2000f,-1000f,0), Quaternion.identity);
+		lizigo.transform.parent= transform.parent.parent;
+		lizigo.transform.localPosition=new Vector3(0f,-305,0f);
+		lizigo.transform.localScale=Vector3.one;
+		LeanTween.moveLocalY(lizigo,-142,Global.lockTime);
 		yield return new WaitForSeconds(Global.lockTime);
-		ddst.GetComponent<ParticleSystem>().Stop();
-		Destroy(ddst,1);
+		lizigo.GetComponent<ParticleSystem>().Stop();
+		Destroy(lizigo,1);
 	}
 	public  void setGrayAll(bool door=false,BetterList<int> resetItems=null){
 		if (resetItems==null) {

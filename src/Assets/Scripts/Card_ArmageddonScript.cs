@@ -30,10 +30,10 @@ public class Card_ArmageddonScript : MonoBehaviour {
 		GameObject obj=Instantiate(lightdian.gameObject);
 		obj.SetActive(true);
 		obj.transform.parent= BattleManager.chacterInbattlePare.transform;
-		float bordW=UnityEngine.Random.Range(BattleManager.startpos.transform.parent.localPosition.x+5,BattleManager.battleNow.EgatePos[0].x-5);
+		float x=UnityEngine.Random.Range(BattleManager.startpos.transform.parent.localPosition.x+5,BattleManager.battleNow.EgatePos[0].x-5);
 		float h=UnityEngine.Random.Range(BattleManager.battleNow.EgateGo[0].x,BattleManager.battleNow.EgateGo[0].y);
 		float z=(h-BattleManager.battleNow.EgateGo[0].x)/(BattleManager.battleNow.EgateGo[0].y-BattleManager.battleNow.EgateGo[0].x)*(30f-1.75f)+1.75f;
-		obj.transform.localPosition=new Vector3(bordW,h,z);
+		obj.transform.localPosition=new Vector3(x,h,z);
 		Collider[] colls = Physics.OverlapSphere(obj.transform.position, 5, (1<<10)|(1<<11));
 		foreach (Collider cl in colls) {
 		    CharacterBase chc = cl.GetComponent<CharacterBase>();

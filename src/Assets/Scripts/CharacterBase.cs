@@ -156,9 +156,9 @@ public class CharacterBase : MonoBehaviour
         if (mlayer == 10)
         {
             //获取装备的值
-            string aLL = Global.CharactersSlot[thisCharacater.ToString()].ToString();
+            string slot = Global.CharactersSlot[thisCharacater.ToString()].ToString();
 
-            string[] pp = aLL.Split(',');
+            string[] pp = slot.Split(',');
             if (pp.Length > 0)
             {
                

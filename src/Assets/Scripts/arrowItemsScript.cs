@@ -17,12 +17,12 @@ public class arrowItemsScript : MonoBehaviour {
 	}
 	public void goattack(){
 		transform.parent= BattleManager.chacterInbattlePare.transform;
-		float bordW=UnityEngine.Random.Range(BattleManager.startpos.transform.parent.localPosition.x+5,BattleManager.battleNow.EgatePos[0].x-5);
+		float x=UnityEngine.Random.Range(BattleManager.startpos.transform.parent.localPosition.x+5,BattleManager.battleNow.EgatePos[0].x-5);
 		float h=UnityEngine.Random.Range(BattleManager.battleNow.EgateGo[0].x,BattleManager.battleNow.EgateGo[0].y);
 		float z=(h-BattleManager.battleNow.EgateGo[0].x)/(BattleManager.battleNow.EgateGo[0].y-BattleManager.battleNow.EgateGo[0].x)*(30f-1.75f)+1.75f;
 		transform.localPosition=new Vector3(transform.localPosition.x,transform.localPosition.y,z);
 		Vector3 StackPos=transform.localPosition;
-		Vector3 targetPos=new Vector3(bordW,h,z);
+		Vector3 targetPos=new Vector3(x,h,z);
 
 		transform.rotation=Quaternion.Euler(new Vector3(0,0,0f-(90f-Vector3.Angle(Vector3.left,targetPos-StackPos))));
 		LeanTween.moveLocal(gameObject,targetPos,.78f).setEase(LeanTweenType.easeInCubic).setOnComplete(comd);
@@ -35,9 +35,9 @@ public class arrowItemsScript : MonoBehaviour {
 		StartCoroutine("arrowd");
 		transform.parent= BattleManager.chacterInbattlePare.transform;
 		if (ds!=null) {
-			CharacterBase ccd=	ds.GetComponent<CharacterBase>();
-			if (ccd.HPValue>0) {
-				ccd.beAttack(atk,0,Chacter.Camp);
+			CharacterBase target=	ds.GetComponent<CharacterBase>();
+			if (target.HPValue>0) {
+				target.beAttack(atk,0,Chacter.Camp);
 			}
 		}
 		pr.Stop(false);

@@ -51,9 +51,9 @@ public class ArmyItems : MonoBehaviour {
 		}
 	}
 	void Start () { 
-		string TingbySlot = Global.CharactersSlot[chacter.ToString()].ToString();
-		string[] caterogy = TingbySlot.Split(',');
-		int checkUnlock =  int.Parse(caterogy[0]);
+		string slot = Global.CharactersSlot[chacter.ToString()].ToString();
+		string[] levels = slot.Split(',');
+		int checkUnlock =  int.Parse(levels[0]);
 		if(checkUnlock != -1){//说明解锁了！
 			lockatTxt.gameObject.SetActive(false);
 			unlockcontent.gameObject.SetActive(true);
@@ -99,7 +99,7 @@ public class ArmyItems : MonoBehaviour {
 	
 	public void setdata(){
 		Chactername.keepCrispWhenShrunk = UILabel.Crispness.Never;
-		int chucangWeight = int.Parse(Global.GetItems10(ItemsEnum.bsc));
+		int coins = int.Parse(Global.GetItems10(ItemsEnum.bsc));
 		ATKTxt.text = Localization.Get("ATKtxt") + ":";
 		DEFTxt.text = Localization.Get("DEFtxt") + ":";
 		HPTxt.text = Localization.Get("HPtxt") + ":";
@@ -117,7 +117,7 @@ public class ArmyItems : MonoBehaviour {
 		if(int.Parse(rst[0]) + 1>= (int)atk_now.z){
 			ATKadBtn.SetActive(false);//无限等级的自动隐藏了
 		}
-		if(atk_now.y >=chucangWeight){
+		if(atk_now.y >=coins){
 			ATKadBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 		}else{
 			ATKadBtn.GetComponent<UISprite>().color = Color.white;
@@ -129,7 +129,7 @@ public class ArmyItems : MonoBehaviour {
 		if(int.Parse(rst[1]) + 1>= (int)def_now.z){
 			DEFadBtn.SetActive(false);//无限等级的自动隐藏了
 		}
-		if(def_now.y >=chucangWeight){
+		if(def_now.y >=coins){
 			DEFadBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 		}else{
 			DEFadBtn.GetComponent<UISprite>().color = Color.white;
@@ -141,7 +141,7 @@ public class ArmyItems : MonoBehaviour {
 		if(int.Parse(rst[2]) + 1>= (int)hp_now.z){
 			HPadBtn.SetActive(false);//无限等级的自动隐藏了
 		}
-		if(hp_now.y >=chucangWeight){
+		if(hp_now.y >=coins){
 			HPadBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 		}else{
 			HPadBtn.GetComponent<UISprite>().color = Color.white;
@@ -153,7 +153,7 @@ public class ArmyItems : MonoBehaviour {
 		if(int.Parse(rst[3]) + 1>= (int)spd_now.z){
 			SPDadBtn.SetActive(false);//无限等级的自动隐藏了
 		}
-		if(spd_now.y >=chucangWeight){
+		if(spd_now.y >=coins){
 			SPDadBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 		}else{
 			SPDadBtn.GetComponent<UISprite>().color = Color.white;
@@ -166,7 +166,7 @@ public class ArmyItems : MonoBehaviour {
 		if(int.Parse(rst[4]) + 1>= (int)cri_now.z){
 			CRIadBtn.SetActive(false);//无限等级的自动隐藏了
 		}
-		if(cri_now.y >=chucangWeight){
+		if(cri_now.y >=coins){
 			CRIadBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 		}else{
 			CRIadBtn.GetComponent<UISprite>().color = Color.white;

@@ -47,7 +47,7 @@ public class CampItems : MonoBehaviour {
 		StopCoroutine("updateData");	
 	}
 	public void setdata(){
-		int chucangWeight = int.Parse(Global.GetItems10(ItemsEnum.bsc));
+		int coins = int.Parse(Global.GetItems10(ItemsEnum.bsc));
 		Chactername.text =  Localization.Get(chacter.ToString());
 		ico.spriteName = chacter.ToString() + "112";
 		descriTxt.text = Localization.Get(chacter.ToString() + "desc");
@@ -62,7 +62,7 @@ public class CampItems : MonoBehaviour {
 			if(int.Parse(rst[2]) + 1>= (int)hp_now.z){
 				adBtn.SetActive(false);//无限等级的自动隐藏了
 			}
-			if(hp_now.y >=chucangWeight){
+			if(hp_now.y >=coins){
 				adBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 			}else{
 				adBtn.GetComponent<UISprite>().color = Color.white;
@@ -77,7 +77,7 @@ public class CampItems : MonoBehaviour {
 			if(int.Parse(rst[0]) + 1>= (int)coin_now.z){
 				adBtn.SetActive(false);//无限等级的自动隐藏了
 			}
-			if(coin_now.y >=chucangWeight){
+			if(coin_now.y >=coins){
 				adBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 			}else{
 				adBtn.GetComponent<UISprite>().color = Color.white;

@@ -50,7 +50,7 @@ public class ItemItems : MonoBehaviour {
 		StopCoroutine("updateData");	
 	}
 	public void setdata(){
-		int chucangWeight = int.Parse(Global.GetItems10(ItemsEnum.bsc));
+		int coins = int.Parse(Global.GetItems10(ItemsEnum.bsc));
 		thisdata = ItemsValues.getData(thisItem,Global.getItemsNowLv(thisItem)); 
 		ico.spriteName = thisItem.ToString() + "112";
 		Chactername.text = Localization.Get(thisItem.ToString());
@@ -87,7 +87,7 @@ public class ItemItems : MonoBehaviour {
 		if(Global.getItemsNowLv(thisItem) + 1>= thisdata.MAXLV){
 			adBtn.SetActive(false);//无限等级的自动隐藏了
 		}
-		if(thisdata.NeedCoins >= chucangWeight){
+		if(thisdata.NeedCoins >= coins){
 			adBtn.GetComponent<UISprite>().color = new Color32(98,98,98,255);
 		}else{
 			adBtn.GetComponent<UISprite>().color = Color.white;
